@@ -313,7 +313,7 @@ public class BassStage : BassStageVariable {
 		Destroy(C_InstObj_View.goBgObj);
 		C_InstObj_View.goBgObj = null;
 		ViewSwitchUpdate();
-		GC.C_ItemManager.BaseZoomStart("GameMain/Common/st00_Zoom_bg1_Door");
+		GC.C_ItemManager.BaseZoomStart("GameMain/Common/st00_Zoom_bg1_Door", 50);
 		Resources.UnloadUnusedAssets();
 	}
 
@@ -347,7 +347,7 @@ public class BassStage : BassStageVariable {
 		Destroy(C_InstObj_View.goBgObj);
 		C_InstObj_View.goBgObj = null;
 		ViewSwitchUpdate();
-		GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg5_Desk");
+		GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg5_Desk", 50);
 		Resources.UnloadUnusedAssets();
 	}
 
@@ -357,7 +357,7 @@ public class BassStage : BassStageVariable {
 				Destroy(C_InstObj_View.goBgObj);
 				C_InstObj_View.goBgObj = null;
 				ViewSwitchUpdate();
-				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg5_Desk");
+				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg5_Desk", 50);
 				Resources.UnloadUnusedAssets();
 				break;
 
@@ -380,7 +380,7 @@ public class BassStage : BassStageVariable {
 	public void Bass_bg5_ZoomBreaker(string Type) {
 		switch (Type) {
 			case "Zoom":
-				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_Bg5_Breaker");
+				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_Bg5_Breaker", 50);
 				break;
 		}
 
@@ -406,7 +406,7 @@ public class BassStage : BassStageVariable {
 				Destroy(C_InstObj_View.goBgObj);
 				C_InstObj_View.goBgObj = null;
 				ViewSwitchUpdate();
-				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg6_Haisuikou");
+				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg6_Haisuikou", 50);
 				Resources.UnloadUnusedAssets();
 				break;
 
@@ -427,7 +427,7 @@ public class BassStage : BassStageVariable {
 				Destroy(C_InstObj_View.goBgObj);
 				C_InstObj_View.goBgObj = null;
 				ViewSwitchUpdate();
-				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg6_Mirror");
+				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg6_Mirror", 50);
 				GC.C_AudioManager._SE_Play("mirror");
 				Resources.UnloadUnusedAssets();
 				break;
@@ -463,7 +463,7 @@ public class BassStage : BassStageVariable {
 				// The black fade covers the change; its end event "DakutoMove" does nothing here
 				// but still reaches the stage hook.
 				InstanceBlackEffectStart("DakutoMove", 0.6f, 1, 0);
-				GC.C_ItemManager.BaseZoomStart("GameMain/Common/bg10_Zoom_Duct");
+				GC.C_ItemManager.BaseZoomStart("GameMain/Common/bg10_Zoom_Duct", 50);
 				// From stage 8 on, entering the duct plays the voice picked when the basement view
 				// loaded.
 				if (8 <= GC.C_BassGameManager.IntNowStageNo) {

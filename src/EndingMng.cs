@@ -1,8 +1,5 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using CC;
-using GC;
-using PlayerSetting;
+using static GC;
 using MyLibrary;
 
 public class EndingMng : MonoBehaviour

@@ -12,10 +12,9 @@ using UnityEngine;
  * ・メインパネル用（BassGameManagerを経由します）
  * */
 
-[RequireComponentAttribute (typeof(BoxCollider), typeof(UISprite))]
+[RequireComponent (typeof(BoxCollider), typeof(UISprite))]
 public class GameButtonManager : MonoBehaviour
 {
-	[HideInInspector]
 	public enum enumTargetType{
 		AppManager,
 		GameMainPanel,

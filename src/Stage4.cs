@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using MyLibrary;
 using UnityEngine;
-using UnityEngine.UI;
 using CMethod = MyLibrary.MyMethod;
 
 //############# <summary>
@@ -44,8 +43,8 @@ public class Stage4 : BassStage
     protected override void StartStage()
     {
         Item_StartSetClass();
-        this.GC.C_BaseViewManager._Footer_Change("", "", "");
-        this.GC.C_BaseViewManager.setFloorViewNo(1, 0);
+        GC.C_BaseViewManager._Footer_Change("", "", "");
+        GC.C_BaseViewManager.setFloorViewNo(1, 0);
         BgEvent._Bass_ObjectEvent("Not_Move");
         Bass_ViewSmoke(false);
         // Title logo path is built from the current stage number, so a stage 4 run loads
@@ -199,9 +198,9 @@ public class Stage4 : BassStage
     /// </summary>
     protected override void Awake_LogoAnimeEnd()
     {
-        this.GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
+        GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
 
-        this.GC.C_TalkingManager.TalkingStart("st4_01", false);
+        GC.C_TalkingManager.TalkingStart("st4_01", false);
     }
 
     /// <summary>
@@ -337,7 +336,7 @@ public class Stage4 : BassStage
         CMethod._InstantiateObjectSDestroy(ref C_InstObj_Stage);
 
         // フッター管理
-        this.GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
+        GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
     }
 
 
@@ -401,7 +400,7 @@ public class Stage4 : BassStage
     {
         Bass_ViewSmoke(true);
         GC.C_BaseViewManager._blViewMoveFlg = true;
-        this.GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
+        GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
     }
 
     protected override void Floor0_View0()
@@ -411,8 +410,8 @@ public class Stage4 : BassStage
         if (!GC.C_BassStage.blFloor0SwitchFlg)
         {
             Bass_ViewSmoke(false);
-            this.GC.C_BaseViewManager._Footer_Change("NotButton", "", "");
-            this.GC.C_BaseViewManager._blViewMoveFlg = false;
+            GC.C_BaseViewManager._Footer_Change("NotButton", "", "");
+            GC.C_BaseViewManager._blViewMoveFlg = false;
             C_InstObj_Stage.goDauknesu = CMethod._ObjectInstanceStartRetrun("GameMain/Common/Chika_Dakunesu", GC.C_BassGameManager.TfBasePanel1_Vies);
         }
     }

@@ -1,6 +1,5 @@
 using MyLibrary;
 using UnityEngine;
-using UnityEngine.UI;
 using CMethod = MyLibrary.MyMethod;
 
 //############# <summary>
@@ -52,9 +51,9 @@ public class Stage5 : BassStage
     protected override void StartStage()
     {
         Item_StartSetClass();
-        this.GC.C_BaseViewManager._Footer_Change("", "", "");
+        GC.C_BaseViewManager._Footer_Change("", "", "");
         // Stage 5 starts on floor 1, view 2, while stage 4 starts on view 0.
-        this.GC.C_BaseViewManager.setFloorViewNo(1, 2);
+        GC.C_BaseViewManager.setFloorViewNo(1, 2);
         // 生成するオブジェクト はじめのシーン用
         CMethod._ObjectInstanceStart("GameMain/TitleLogo/Logo_St" + GC.C_BassGameManager.IntNowStageNo, GC.C_BassGameManager.TfBasePanel7_EffcAll);
         GC.C_AudioManager._SE_SetData("kati1", true, 1.0f, false);
@@ -305,7 +304,7 @@ public class Stage5 : BassStage
     /// </summary>
     protected override void Awake_LogoAnimeEnd()
     {
-        this.GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
+        GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
     }
 
     /// <summary>
@@ -413,7 +412,7 @@ public class Stage5 : BassStage
         CMethod._InstantiateObjectSDestroy(ref C_InstObj_Stage);
 
         // フッター管理
-        this.GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
+        GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
     }
 
     /// <summary>
@@ -440,7 +439,7 @@ public class Stage5 : BassStage
     {
         Bass_ViewSmoke(true);
         GC.C_BaseViewManager._blViewMoveFlg = true;
-        this.GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
+        GC.C_BaseViewManager._Footer_Change("ViewMove", "", "");
     }
 
     protected override void Floor0_View2()
@@ -466,8 +465,8 @@ public class Stage5 : BassStage
         else
         {
             Bass_ViewSmoke(false);
-            this.GC.C_BaseViewManager._Footer_Change("NotButton", "", "");
-            this.GC.C_BaseViewManager._blViewMoveFlg = false;
+            GC.C_BaseViewManager._Footer_Change("NotButton", "", "");
+            GC.C_BaseViewManager._blViewMoveFlg = false;
             C_InstObj_Stage.goDauknesu = CMethod._ObjectInstanceStartRetrun("GameMain/Common/Chika_Dakunesu", GC.C_BassGameManager.TfBasePanel1_Vies);
         }
     }

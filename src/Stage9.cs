@@ -43,9 +43,9 @@ public class Stage9 : BassStage
 
         //フッター制御
         GC.C_BaseViewManager._Footer_Change(
-            stLeftViewChangeName: string.Empty,
-            stRightViewChangeName: string.Empty,
-            stTopViewHeight: string.Empty);
+            FooterType: string.Empty,
+            strFuncName: string.Empty,
+            strArgument: string.Empty);
         // The footer is cleared first and only later set to "ViewMove" in Awake_LogoAnimeEnd, so
         // movement buttons stay hidden until the logo animation ends.
         GC.C_BaseViewManager.setFloorViewNo(1, 2);
@@ -104,34 +104,34 @@ public class Stage9 : BassStage
             // kept in the bl_st9_KeyblockGet_n flags.
             Set_ClassItemSetting_Data(
                 ref L_ClassItemSetting[i++],
-                stItemName: "st09_Keyblock",
-                stItemZoomPath: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                stItemIconPath: "GameMain/ItemIcon/IconItem_st09_Keyblock",
-                stItemTalkingName: "st9_02");
+                ItemName: "st09_Keyblock",
+                ZoomResourceloadPaht: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
+                IconResourceloadPaht: "GameMain/ItemIcon/IconItem_st09_Keyblock",
+                TextTag: "st9_02");
             Set_ClassItemSetting_Data(
                 ref L_ClassItemSetting[i++],
-                stItemName: "st09_Bin",
-                stItemZoomPath: "GameMain/ItemZoom/ItemZoom_st09_BinS",
-                stItemIconPath: "GameMain/ItemIcon/IconItem_st09_Bin1",
-                stItemTalkingName: "st9_03");
+                ItemName: "st09_Bin",
+                ZoomResourceloadPaht: "GameMain/ItemZoom/ItemZoom_st09_BinS",
+                IconResourceloadPaht: "GameMain/ItemIcon/IconItem_st09_Bin1",
+                TextTag: "st9_03");
             Set_ClassItemSetting_Data(
                 ref L_ClassItemSetting[i++],
-                stItemName: "st09_Bond",
-                stItemZoomPath: "GameMain/ItemZoom/ItemZoom_st09_Bond",
-                stItemIconPath: "GameMain/ItemIcon/IconItem_st09_Bond",
-                stItemTalkingName: "st9_04");
+                ItemName: "st09_Bond",
+                ZoomResourceloadPaht: "GameMain/ItemZoom/ItemZoom_st09_Bond",
+                IconResourceloadPaht: "GameMain/ItemIcon/IconItem_st09_Bond",
+                TextTag: "st9_04");
             Set_ClassItemSetting_Data(
                 ref L_ClassItemSetting[i++],
-                stItemName: "st09_Driver",
-                stItemZoomPath: "GameMain/ItemZoom/ItemZoom_st09_Driver",
-                stItemIconPath: "GameMain/ItemIcon/IconItem_st09_Driver",
-                stItemTalkingName: "st9_01");
+                ItemName: "st09_Driver",
+                ZoomResourceloadPaht: "GameMain/ItemZoom/ItemZoom_st09_Driver",
+                IconResourceloadPaht: "GameMain/ItemIcon/IconItem_st09_Driver",
+                TextTag: "st9_01");
             Set_ClassItemSetting_Data(
                 ref L_ClassItemSetting[i++],
-                stItemName: "st00_Key",
-                stItemZoomPath: "GameMain/ItemZoom/ItemZoom_st00_Key",
-                stItemIconPath: "GameMain/ItemIcon/IconItem_st00_Key",
-                stItemTalkingName: "st9_05");
+                ItemName: "st00_Key",
+                ZoomResourceloadPaht: "GameMain/ItemZoom/ItemZoom_st00_Key",
+                IconResourceloadPaht: "GameMain/ItemIcon/IconItem_st00_Key",
+                TextTag: "st9_05");
 
         }
         
@@ -149,50 +149,50 @@ public class Stage9 : BassStage
             case "st09_Keyblock_1":
                 GC.C_TalkingManager.TalkingStart("st9_02", true);
                 GC.C_ItemManager.BaseZoomStart(
-                    stZoomObjectPath: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                    stZoomScale: 100,
-                    stFuncName: "Item_ItemGet_KeyBlock",
-                    stArgument: ItemName);
+                    ResPas: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
+                    depth: 100,
+                    functionName: "Item_ItemGet_KeyBlock",
+                    strArgument: ItemName);
                 (GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>())
                     .KeyViewSelect(0);
                 break;
             case "st09_Keyblock_2":
                 GC.C_TalkingManager.TalkingStart("st9_02", true);
                 GC.C_ItemManager.BaseZoomStart(
-                    stZoomObjectPath: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                    stZoomScale: 100,
-                    stFuncName: "Item_ItemGet_KeyBlock",
-                    stArgument: ItemName);
+                    ResPas: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
+                    depth: 100,
+                    functionName: "Item_ItemGet_KeyBlock",
+                    strArgument: ItemName);
                 (GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>())
                     .KeyViewSelect(1);
                 break;
             case "st09_Keyblock_3":
                 GC.C_TalkingManager.TalkingStart("st9_02", true);
                 GC.C_ItemManager.BaseZoomStart(
-                    stZoomObjectPath: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                    stZoomScale: 100,
-                    stFuncName: "Item_ItemGet_KeyBlock",
-                    stArgument: ItemName);
+                    ResPas: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
+                    depth: 100,
+                    functionName: "Item_ItemGet_KeyBlock",
+                    strArgument: ItemName);
                 (GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>())
                     .KeyViewSelect(2);
                 break;
             case "st09_Keyblock_4":
                 GC.C_TalkingManager.TalkingStart("st9_02", true);
                 GC.C_ItemManager.BaseZoomStart(
-                    stZoomObjectPath: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                    stZoomScale: 100,
-                    stFuncName: "Item_ItemGet_KeyBlock",
-                    stArgument: ItemName);
+                    ResPas: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
+                    depth: 100,
+                    functionName: "Item_ItemGet_KeyBlock",
+                    strArgument: ItemName);
                 (GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>())
                     .KeyViewSelect(3);
                 break;
             case "st09_Keyblock_5":
                 GC.C_TalkingManager.TalkingStart("st9_02", true);
                 GC.C_ItemManager.BaseZoomStart(
-                    stZoomObjectPath: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                    stZoomScale: 100,
-                    stFuncName: "Item_ItemGet_KeyBlock",
-                    stArgument: ItemName);
+                    ResPas: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
+                    depth: 100,
+                    functionName: "Item_ItemGet_KeyBlock",
+                    strArgument: ItemName);
                 (GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>())
                     .KeyViewSelect(4);
                 break;
@@ -200,27 +200,27 @@ public class Stage9 : BassStage
             case "st09_Bin":
                 GC.C_TalkingManager.TalkingStart("st9_03", true);
                 GC.C_ItemManager.BaseZoomStart(
-                    stZoomObjectPath: "GameMain/ItemZoom/ItemZoom_st09_BinS",
-                    stZoomScale: 100,
-                    stFuncName: "Item_ItemGet",
-                    stArgument: ItemName);
+                    ResPas: "GameMain/ItemZoom/ItemZoom_st09_BinS",
+                    depth: 100,
+                    functionName: "Item_ItemGet",
+                    strArgument: ItemName);
                 break;
             case "st09_Bond":
                 GC.C_TalkingManager.TalkingStart("st9_04", true);
                 GC.C_ItemManager.BaseZoomStart(
-                    stZoomObjectPath: "GameMain/ItemZoom/ItemZoom_st09_Bond",
-                    stZoomScale: 100,
-                    stFuncName: "Item_ItemGet",
-                    stArgument: ItemName);
+                    ResPas: "GameMain/ItemZoom/ItemZoom_st09_Bond",
+                    depth: 100,
+                    functionName: "Item_ItemGet",
+                    strArgument: ItemName);
                 break;
 
             case "st09_Driver":
                 GC.C_TalkingManager.TalkingStart("st9_01", true);
                 GC.C_ItemManager.BaseZoomStart(
-                    stZoomObjectPath: "GameMain/ItemZoom/ItemZoom_st09_Driver",
-                    stZoomScale: 100,
-                    stFuncName: "Item_ItemGet",
-                    stArgument: ItemName);
+                    ResPas: "GameMain/ItemZoom/ItemZoom_st09_Driver",
+                    depth: 100,
+                    functionName: "Item_ItemGet",
+                    strArgument: ItemName);
                 break;
 
             case "st00_Key":
@@ -228,10 +228,10 @@ public class Stage9 : BassStage
                 // the assembly path calls "st9_05" itself.
                 GC.C_TalkingManager.TalkingStart("st9_04", true);
                 GC.C_ItemManager.BaseZoomStart(
-                    stZoomObjectPath: "GameMain/ItemZoom/ItemZoom_st00_Key",
-                    stZoomScale: 100,
-                    stFuncName: "Item_ItemGet",
-                    stArgument: ItemName);
+                    ResPas: "GameMain/ItemZoom/ItemZoom_st00_Key",
+                    depth: 100,
+                    functionName: "Item_ItemGet",
+                    strArgument: ItemName);
                 break;
         }
     }
