@@ -22,6 +22,11 @@ public static partial class GameStart
 	public static void RegisterScenes()
 	{
 		Engine.RegisterScene("Scene_Opening", BuildOpening);
+		Engine.RegisterScene("Scene_StageSleect", BuildStageSelect);
+		Engine.RegisterScene("Scene_Stage", BuildStage);
+		Engine.RegisterScene("Scene_StageClear", BuildStageClear);
+		Engine.RegisterScene("Scene_Gallery", BuildGallery);
+		Engine.RegisterScene("Scene_Ending", BuildEnding);
 	}
 
 	//------------------------
