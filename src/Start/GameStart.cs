@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -193,6 +194,12 @@ public static partial class GameStart
 		// デバッグ用：セーブデータの初期化と全開放(どちらもアプリを終了する)
 		GameButton("Button_DebugReset", goMenu, GameButtonManager.enumTargetType.AppManager, "deleteAllPlayerPrefs");
 		GameButton("Button_DebugUnlock", goMenu, GameButtonManager.enumTargetType.AppManager, "setAllPlayerPrefs");
+		// デバッグ用：メモリ確保オブジェクトの生成と削除を交互に(自分もタグAllocMemで数える)
+		GameObject goAlloc = GameButton("Button_DebugAllocMem", goMenu, GameButtonManager.enumTargetType.ObjectSelect, "AllocMemBUtton");
+		goAlloc.tag = "AllocMem";
+		goAlloc.GetComponent<GameButtonManager>().TargetObj = goAlloc;
+		AllocMemMg amm = Add<AllocMemMg>(goAlloc);
+		typeof(AllocMemMg).GetField("goAllocMem", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(amm, Resources.Load("Prefabs/AllocMem"));
 
 		ActivateRoots();
 	}
