@@ -25,6 +25,24 @@ public static class Play
 		Player.Boot("Scene_Opening");
 	}
 
+	/// <summary>Loads Scene_Stage with that stage number, as the stage select does.</summary>
+	public static void StartStage(int stageNo)
+	{
+		Boot();
+		GC.C_GameDataManager._IntReturnNowStageNo = stageNo;
+		Application.LoadLevel("Scene_Stage");
+		Wait(0.1f);
+	}
+
+	public static void Taps(params string[] names)
+	{
+		foreach (string name in names)
+		{
+			Tap(name);
+			Wait(0.5f);
+		}
+	}
+
 	public static void Tap(string name)
 	{
 		Assert.True(Player.Tap(name), string.Join("\n", Engine.Events.TakeLast(5)));

@@ -37,7 +37,7 @@ public class SoundTests
 		AudioManager am = GC.C_AudioManager;
 		am._VOICE_SetData("voice1");
 		am._VOICE_SetData("voice1", false, 0.2f);
-		Assert.Single(am.GetComponents<AudioSource>().Where(s => s.clip != null && s.clip.name == "voice1"));
+		Assert.Single(am.GetComponents<AudioSource>(), s => s.clip != null && s.clip.name == "voice1");
 		am._VOICE_Play("voice1");
 		Assert.True(Play.Heard("voice1"));
 		Play.Wait(0.6f);

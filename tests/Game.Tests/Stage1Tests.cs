@@ -1,0 +1,84 @@
+using UnityEngine;
+using Xunit;
+
+public class Stage1Tests
+{
+	/// <summary>From the start fade to the discovery in floor 3 view 2, the help, and the outlet that clears.</summary>
+	private static void PlayToClear()
+	{
+		Play.Wait(2.5f);
+		Play.Tap("TapButton");
+		Play.Wait(4.5f);
+		Play.Taps("Button_Right", "TapButton");
+		Play.Wait(4.5f);
+		Play.Taps("TapButton", "TapButton", "Help", "Concent", "TapButton");
+		Play.Wait(2.5f);
+	}
+
+	[Fact]
+	public void PlaysFromTheStageSelectToTheClearScreen()
+	{
+		Play.Boot();
+		Play.Tap("Button_Skip");
+		Play.Wait(1.5f);
+		Play.Taps("Button_Title", "Button_StageSelect");
+		Play.Wait(1f);
+		Play.Tap("Stage01");
+		Play.Wait(1.6f);
+		Assert.Equal("Scene_Stage", Engine.loadedScene);
+		Assert.IsType<Stage1>(GC.C_BassStage);
+		PlayToClear();
+		Assert.Equal("Scene_StageClear", Engine.loadedScene);
+		Assert.Equal("0100000000", PlayerPrefs.GetString("StageData"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void TheDiaryShowsAfterAFirstClearAndSavesItsGallerySlot()
+	{
+		Play.StartStage(1);
+		Assert.Null(GameObject.Find("st1_Diary(Clone)"));
+
+		Play.Boot();
+		GC.C_GameDataManager._SAVEGameDate("StageData", 0);
+		Play.Boot(Play.PrefsFile);
+		GC.C_GameDataManager._IntReturnNowStageNo = 1;
+		Application.LoadLevel("Scene_Stage");
+		Play.Wait(4f);
+		Play.Tap("TapButton");
+		Play.Wait(4.5f);
+		Play.Taps("st1_Diary", "ItemZoom_st00_Diary");
+		Assert.Equal("1000000000", PlayerPrefs.GetString("Gallery"));
+		Assert.NotNull(GameObject.Find("DiaryGet_Message(Clone)"));
+		Assert.Null(GameObject.Find("st1_Diary(Clone)"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void TheHintButtonStartsAtHintThreeAndWraps()
+	{
+		Play.StartStage(1);
+		PlayToClearUntilHelp();
+		Play.Taps("Button_Hint");
+		Assert.Equal("Hint_2", Text());
+		Play.Taps("TapButton", "Button_Hint");
+		Assert.Equal("Hint_3", Text());
+		Play.Taps("TapButton", "Button_Hint");
+		Assert.Equal("Hint_1", Text());
+	}
+
+	private static void PlayToClearUntilHelp()
+	{
+		Play.Wait(4f);
+		Play.Tap("TapButton");
+		Play.Wait(4.5f);
+		Play.Taps("Button_Right", "TapButton");
+		Play.Wait(4.5f);
+		Play.Taps("TapButton", "TapButton", "Help");
+	}
+
+	private static string Text()
+	{
+		return GameObject.Find("WindowFrame(Clone)/Text").GetComponent<UILabel>().text;
+	}
+}
