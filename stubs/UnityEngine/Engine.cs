@@ -240,7 +240,7 @@ namespace UnityEngine
 					{
 						if (!o.activeInHierarchy)
 						{
-							coroutines.RemoveAll(r => r.owner == b);
+							coroutines.RemoveAll(r => ReferenceEquals(r.owner, b));
 						}
 						Sync(b);
 					}
@@ -306,7 +306,7 @@ namespace UnityEngine
 
 		internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which)
 		{
-			foreach (Coroutine c in coroutines.Where(r => r.owner == owner && which(r)).ToArray())
+			foreach (Coroutine c in coroutines.Where(r => ReferenceEquals(r.owner, owner) && which(r)).ToArray())
 			{
 				c.done = true;
 				coroutines.Remove(c);
@@ -453,17 +453,7 @@ namespace UnityEngine
 					{
 						if (c is Behaviour b)
 						{
-							StopCoroutines(b as MonoBehaviour, r => true);
-							if (b.enableSent)
-							{
-								b.enableSent = false;
-								b.EngineDisable();
-								Call(b, "OnDisable");
-							}
-							if (b.awoken)
-							{
-								Call(b, "OnDestroy");
-							}
+							TearDown(b);
 						}
 					}
 				}
@@ -491,17 +481,7 @@ namespace UnityEngine
 				}
 				if (comp is Behaviour b)
 				{
-					StopCoroutines(b as MonoBehaviour, r => true);
-					if (b.enableSent)
-					{
-						b.enableSent = false;
-						b.EngineDisable();
-						Call(b, "OnDisable");
-					}
-					if (b.awoken)
-					{
-						Call(b, "OnDestroy");
-					}
+					TearDown(b);
 				}
 				comp.destroyed = true;
 				comp.gameObject.components.Remove(comp);
@@ -509,6 +489,22 @@ namespace UnityEngine
 			else
 			{
 				obj.destroyed = true;
+			}
+		}
+
+		/// <summary>Stops a component's coroutines, then OnDisable and OnDestroy as a destroy sends them.</summary>
+		private static void TearDown(Behaviour b)
+		{
+			StopCoroutines(b as MonoBehaviour, r => true);
+			if (b.enableSent)
+			{
+				b.enableSent = false;
+				b.EngineDisable();
+				Call(b, "OnDisable");
+			}
+			if (b.awoken)
+			{
+				Call(b, "OnDestroy");
 			}
 		}
 
