@@ -1,0 +1,63 @@
+using UnityEngine;
+using Xunit;
+
+public class Stage6Tests
+{
+	/// <summary>Stage6 after a first clear (so its diary shows), from its logo to floor 2 view 3 with the coin given to the boogie.</summary>
+	private static void StartAndGiveTheCoin()
+	{
+		Play.Boot();
+		GC.C_GameDataManager._SAVEGameDate("StageData", 0);
+		Play.Boot(Play.PrefsFile);
+		GC.C_GameDataManager._IntReturnNowStageNo = 6;
+		Application.LoadLevel("Scene_Stage");
+		Play.Wait(4.5f);
+		Play.Taps("Button_Left", "Button_Left", "Stairs_Up");
+		Play.Wait(0.5f);
+		Play.Taps("Button_Right", "st6_bg01_coin", "ItemZoom_st06_Coin");
+		Play.Taps("Button_Right", "Button_Right", "TapButton", "IconItem_st06_Coin", "BoogieS");
+		Play.Wait(2f);
+		Play.Taps("TapButton");
+	}
+
+	[Fact]
+	public void PlaysFromTheCoinAndTheSafeToTheClearScreenWithItsDiary()
+	{
+		StartAndGiveTheCoin();
+		Assert.False(GC.C_ItemManager._ItemSelectFlgReturn("st06_Coin"));
+		Assert.Null(GameObject.Find("st00_bg5_BoogieS(Clone)"));
+		Play.Taps("Desk", "Hikidashi", "st6_Diary", "ItemZoom_st00_Diary", "Kinko", "Button_1_UP", "Button_2_UP", "Button_3_DOWN");
+		Assert.Equal("0000010000", PlayerPrefs.GetString("Gallery"));
+		Assert.False(GC.C_BassStage.bl_st6_KinkoLock);
+		Play.Taps("st6_bg5_Zoom_Key", "ItemZoom_st00_Key", "Button_Center", "Button_Left");
+		Assert.Equal(3, GC.C_BassStage.mintEventCount);
+		Play.Taps("Button_Left", "Button_Left", "Stairs_Down2");
+		Play.Wait(0.5f);
+		Play.Taps("Button_Right", "Button_Right", "IconItem_st00_Key", "Door");
+		Play.Wait(1f);
+		Play.Taps("TapButton");
+		Play.Wait(2.5f);
+		Assert.Equal("Scene_StageClear", Engine.loadedScene);
+		Assert.Equal("1000001000", PlayerPrefs.GetString("StageData"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void TheLockOpensOnlyOnOneOneNineAndTwentySecondsLaterTheBoogieEndsTheGame()
+	{
+		StartAndGiveTheCoin();
+		Play.Taps("Desk", "Kinko", "Button_1_UP", "Button_2_DOWN", "Button_3_DOWN");
+		Assert.True(GC.C_BassStage.bl_st6_KinkoLock);
+		Assert.Equal("number9", GameObject.Find("st6_bg5_Zoom_NumberLock(Clone)/Number_2").GetComponent<UISprite>().spriteName);
+		Play.Taps("Button_2_UP", "Button_2_UP");
+		Assert.False(GC.C_BassStage.bl_st6_KinkoLock);
+
+		Play.Wait(17f);
+		Assert.Equal("st6_06", GameObject.Find("WindowFrame(Clone)/Text").GetComponent<UILabel>().text);
+		Play.Taps("TapButton");
+		Play.Wait(5f);
+		Assert.True(Play.Heard("gameover"));
+		Assert.NotNull(GameObject.Find("GameOverBg(Clone)"));
+		Play.NoErrors();
+	}
+}
