@@ -11,7 +11,7 @@ public class Stage1Tests
 		Play.Wait(4.5f);
 		Play.Taps("Button_Right", "TapButton");
 		Play.Wait(4.5f);
-		Play.Taps("TapButton", "TapButton", "Help", "Concent", "TapButton");
+		Play.Taps("TapButton", "TapButton", "Help", "Button_Left", "BoogieS", "TapButton");
 		Play.Wait(2.5f);
 	}
 
