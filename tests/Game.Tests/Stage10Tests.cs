@@ -13,8 +13,8 @@ public class Stage10Tests
 	private const string Key = "Bg6(Clone)/Mirror 1 Zoom_View_Bg6_Mirror(Clone)/Mirror 0.5"
 		+ " st10_bg6_Zoom_mirror_Key(Clone)/Key 0.5 ItemZoom_st00_Key 2.5 TapButton 0.5";
 	private const string Fire = "Button_Right IconItem_st10_Oil BoogieS IconItem_st10_Lighter BoogieS 5 TapButton 0.5";
-	private const string Last = "IconItem_st00_Key Bg8(Clone)/Door 1 TapButton 3 TapButton 1 TapButton 6 TapButton 0.5"
-		+ " TapButton 0.5 TapButton 3 TapButton 0.5 TapButton 0.5 TapButton 3 st10_Bg8(Clone)/Door 0.5";
+	private const string Battle = "IconItem_st00_Key Bg8(Clone)/Door 1 TapButton 3 TapButton 1 TapButton 6 TapButton 0.5 TapButton 0.5";
+	private const string Door = "TapButton 3 TapButton 0.5 TapButton 0.5 TapButton 3 st10_Bg8(Clone)/Door 0.5";
 
 	private static void Run(string script)
 	{
@@ -64,13 +64,17 @@ public class Stage10Tests
 		Run(Fire);
 		Assert.Equal(20, Count);
 		Assert.Equal(diary, Player.Show().Contains("st10_bg8_lastDiary"));
-		Run((diary ? "st10_bg8_lastDiary ItemZoom_st10_Diary 0.5 " : "") + Last + (diary ? " TapButton" : "") + " 6");
+		Run((diary ? "st10_bg8_lastDiary ItemZoom_st10_Diary 0.5 " : "") + Battle);
+		Assert.Equal(30, Count);
+		Assert.Equal("child_bg8_taore_face2", GameObject.Find("Child_bg8_Taore(Clone)/Face").GetComponent<UISprite>().spriteName);
+		Assert.Equal(diary ? "child_bg8_taore_face1" : "child_bg8_taore_face3", GameObject.Find("Child_bg8_Taore(Clone)/BackFace").GetComponent<UISprite>().spriteName);
+		Run(Door + (diary ? " TapButton" : "") + " 6");
 
 		Assert.Equal("Scene_Ending", Engine.loadedScene);
 		Assert.Equal(diary ? "True" : "Normal", GC.C_GameDataManager.stEndType);
 		Assert.True(Play.Heard(diary ? "trueend" : "normalend"));
 		Assert.Equal(diary ? "1111111111" : "0000000000", PlayerPrefs.GetString("Gallery"));
-		Assert.Equal('1', GC.C_GameDataManager._ReturnGameOnlyData("StageData", 0));
+		Assert.Equal("1111111111", PlayerPrefs.GetString("StageData"));
 		Play.NoErrors();
 	}
 
