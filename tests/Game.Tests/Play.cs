@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -25,10 +26,15 @@ public static class Play
 		Player.Boot("Scene_Opening");
 	}
 
-	/// <summary>Loads Scene_Stage with that stage number, as the stage select does.</summary>
-	public static void StartStage(int stageNo)
+	/// <summary>Loads Scene_Stage with that stage number, as the stage select does; after a first clear its diary shows.</summary>
+	public static void StartStage(int stageNo, bool afterFirstClear = false)
 	{
 		Boot();
+		if (afterFirstClear)
+		{
+			GC.C_GameDataManager._SAVEGameDate("StageData", 0);
+			Boot(PrefsFile);
+		}
 		GC.C_GameDataManager._IntReturnNowStageNo = stageNo;
 		Application.LoadLevel("Scene_Stage");
 		Wait(0.1f);
@@ -40,6 +46,40 @@ public static class Play
 		{
 			Tap(name);
 			Wait(0.5f);
+		}
+	}
+
+	/// <summary>From the stage select, after a first clear and with the stages before it cleared.</summary>
+	public static void FromStageSelect(int stageNo)
+	{
+		Boot();
+		for (int i = 0; i < stageNo; i++) { GC.C_GameDataManager._SAVEGameDate("StageData", i); }
+		Boot(PrefsFile);
+		Tap("Button_Skip");
+		Wait(1.5f);
+		Taps("Button_Title", "Button_StageSelect");
+		Wait(1f);
+		Tap("Stage0" + stageNo);
+		Wait(1.6f);
+		Assert.Equal("Scene_Stage", Engine.loadedScene);
+		Wait(4f);
+	}
+
+	/// <summary>Taps in order, half a second apart; a number (or a float) is a wait in seconds.</summary>
+	public static void Steps(params object[] steps)
+	{
+		foreach (object step in steps)
+		{
+			if (step is float seconds)
+			{
+				Wait(seconds);
+				continue;
+			}
+			foreach (string s in ((string)step).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+			{
+				if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float wait)) Wait(wait);
+				else Taps(s);
+			}
 		}
 	}
 

@@ -39,12 +39,8 @@ public class Stage1Tests
 		Play.StartStage(1);
 		Assert.Null(GameObject.Find("st1_Diary(Clone)"));
 
-		Play.Boot();
-		GC.C_GameDataManager._SAVEGameDate("StageData", 0);
-		Play.Boot(Play.PrefsFile);
-		GC.C_GameDataManager._IntReturnNowStageNo = 1;
-		Application.LoadLevel("Scene_Stage");
-		Play.Wait(4f);
+		Play.StartStage(1, true);
+		Play.Wait(3.9f);
 		Play.Tap("TapButton");
 		Play.Wait(4.5f);
 		Play.Taps("st1_Diary", "ItemZoom_st00_Diary");

@@ -7,15 +7,8 @@ public class Stage2Tests
 	/// <summary>After a first clear (so the diary shows in floor 3 view 2), or without one.</summary>
 	private static void Start(bool diary)
 	{
-		Play.Boot();
-		if (diary)
-		{
-			GC.C_GameDataManager._SAVEGameDate("StageData", 0);
-			Play.Boot(Play.PrefsFile);
-		}
-		GC.C_GameDataManager._IntReturnNowStageNo = 2;
-		Application.LoadLevel("Scene_Stage");
-		Play.Wait(3f);
+		Play.StartStage(2, diary);
+		Play.Wait(2.9f);
 	}
 
 	/// <summary>From the boogie's line in floor 3 view 2: the ward, the door and the mini game's how-to-play.</summary>

@@ -6,15 +6,8 @@ public class Stage3Tests
 	/// <summary>After a first clear (so the diary shows in floor 2 view 1), or without one.</summary>
 	private static void Start(bool diary)
 	{
-		Play.Boot();
-		if (diary)
-		{
-			GC.C_GameDataManager._SAVEGameDate("StageData", 0);
-			Play.Boot(Play.PrefsFile);
-		}
-		GC.C_GameDataManager._IntReturnNowStageNo = 3;
-		Application.LoadLevel("Scene_Stage");
-		Play.Wait(3f);
+		Play.StartStage(3, diary);
+		Play.Wait(2.9f);
 	}
 
 	/// <summary>Floor 2 view 0 (the way down is shut), then the breaker in view 3 with its lid open.</summary>

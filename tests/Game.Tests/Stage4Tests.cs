@@ -3,35 +3,10 @@ using Xunit;
 
 public class Stage4Tests
 {
-	/// <summary>Taps in order; a number is a wait in seconds.</summary>
-	internal static void Steps(params object[] steps)
-	{
-		foreach (object s in steps)
-		{
-			if (s is string name) { Play.Taps(name); } else { Play.Wait((float)s); }
-		}
-	}
-
-	/// <summary>From the stage select, after a first clear and with the stages before it cleared.</summary>
-	internal static void FromStageSelect(int stageNo)
-	{
-		Play.Boot();
-		for (int i = 0; i < stageNo; i++) { GC.C_GameDataManager._SAVEGameDate("StageData", i); }
-		Play.Boot(Play.PrefsFile);
-		Play.Tap("Button_Skip");
-		Play.Wait(1.5f);
-		Play.Taps("Button_Title", "Button_StageSelect");
-		Play.Wait(1f);
-		Play.Tap("Stage0" + stageNo);
-		Play.Wait(1.6f);
-		Assert.Equal("Scene_Stage", Engine.loadedScene);
-		Play.Wait(4f);
-	}
-
 	/// <summary>The opening talk opens the stairs; the match on floor 2 view 1, the alcohol in view 4.</summary>
 	private static void TakeTheMatchAndTheAlcohol()
 	{
-		Steps("TapButton", "Stairs_Up", 0.5f, "Button_Right", "st4_bg1_Match", "ItemZoom_st04_Match",
+		Play.Steps("TapButton", "Stairs_Up", 0.5f, "Button_Right", "st4_bg1_Match", "ItemZoom_st04_Match",
 			"Button_Left", "Button_Left", "st4_bg87_alcohol", "ItemZoom_st04_Alcohol",
 			"Button_Right", "Stairs_Down2", 0.5f, "Button_Right", "Button_Right", "TapButton");
 		Assert.NotNull(GameObject.Find("st00_bg8_BoogieS(Clone)"));
@@ -40,16 +15,16 @@ public class Stage4Tests
 	[Fact]
 	public void PlaysFromTheStageSelectToTheClearScreen()
 	{
-		FromStageSelect(4);
+		Play.FromStageSelect(4);
 		Assert.IsType<Stage4>(GC.C_BassStage);
 		TakeTheMatchAndTheAlcohol();
-		Steps("Button_Right", "st4_Diary", "ItemZoom_st00_Diary", 1.5f, "Button_Left");
+		Play.Steps("Button_Right", "st4_Diary", "ItemZoom_st00_Diary", 1.5f, "Button_Left");
 		Assert.Equal("0001000000", PlayerPrefs.GetString("Gallery"));
 
-		Steps("IconItem_st04_Alcohol", "BoogieS", "IconItem_st04_Match", "BoogieS", 5f);
+		Play.Steps("IconItem_st04_Alcohol", "BoogieS", "IconItem_st04_Match", "BoogieS", 5f);
 		Assert.True(Play.Heard("alcohol") && Play.Heard("match") && Play.Heard("fire1"));
 		Assert.Null(GameObject.Find("st00_bg8_BoogieS(Clone)"));
-		Steps("TapButton", "Door", "TapButton", 2.5f);
+		Play.Steps("TapButton", "Door", "TapButton", 2.5f);
 		Assert.Equal("Scene_StageClear", Engine.loadedScene);
 		Assert.Equal("1111100000", PlayerPrefs.GetString("StageData"));
 		Play.NoErrors();
@@ -61,13 +36,13 @@ public class Stage4Tests
 		Play.StartStage(4);
 		Play.Wait(4f);
 		TakeTheMatchAndTheAlcohol();
-		Steps("IconItem_st04_Match", "BoogieS");
+		Play.Steps("IconItem_st04_Match", "BoogieS");
 		Assert.False(Play.Heard("match"));
 		Assert.NotNull(GameObject.Find("IconItem_st04_Match(Clone)"));
-		Steps("TapButton", "Door");
+		Play.Steps("TapButton", "Door");
 		Assert.Null(GameObject.Find("WindowFrame(Clone)"));
 
-		Steps("IconItem_st04_Alcohol", "BoogieS", "IconItem_st04_Match", "BoogieS", 5f, "TapButton", "Door");
+		Play.Steps("IconItem_st04_Alcohol", "BoogieS", "IconItem_st04_Match", "BoogieS", 5f, "TapButton", "Door");
 		Assert.Equal("st4_07", GameObject.Find("WindowFrame(Clone)/Text").GetComponent<UILabel>().text);
 		Play.NoErrors();
 	}

@@ -6,12 +6,8 @@ public class Stage6Tests
 	/// <summary>Stage6 after a first clear (so its diary shows), from its logo to floor 2 view 3 with the coin given to the boogie.</summary>
 	private static void StartAndGiveTheCoin()
 	{
-		Play.Boot();
-		GC.C_GameDataManager._SAVEGameDate("StageData", 0);
-		Play.Boot(Play.PrefsFile);
-		GC.C_GameDataManager._IntReturnNowStageNo = 6;
-		Application.LoadLevel("Scene_Stage");
-		Play.Wait(4.5f);
+		Play.StartStage(6, true);
+		Play.Wait(4.4f);
 		Play.Taps("Button_Left", "Button_Left", "Stairs_Up");
 		Play.Wait(0.5f);
 		Play.Taps("Button_Right", "st6_bg01_coin", "ItemZoom_st06_Coin");

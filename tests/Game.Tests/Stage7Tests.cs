@@ -6,12 +6,8 @@ public class Stage7Tests
 	/// <summary>Stage7 after a first clear (so its diary shows), from its logo to the memo in floor 1 view 3.</summary>
 	private static void StartAndTakeTheMemo()
 	{
-		Play.Boot();
-		GC.C_GameDataManager._SAVEGameDate("StageData", 0);
-		Play.Boot(Play.PrefsFile);
-		GC.C_GameDataManager._IntReturnNowStageNo = 7;
-		Application.LoadLevel("Scene_Stage");
-		Play.Wait(4.5f);
+		Play.StartStage(7, true);
+		Play.Wait(4.4f);
 		Play.Taps("Button_Right", "st7_bg9_memo", "ItemZoom_st07_Memo", "Button_Right");
 	}
 

@@ -1,19 +1,8 @@
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
 public class Stage8Tests
 {
-	/// <summary>A number waits that many seconds; a name is tapped, then half a second passes.</summary>
-	private static void Steps(string steps)
-	{
-		foreach (string s in steps.Split(' ', System.StringSplitOptions.RemoveEmptyEntries))
-		{
-			if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Play.Wait(seconds);
-			else Play.Taps(s);
-		}
-	}
-
 	/// <summary>After the logo, from the door of floor 1 to the room of floor 2 (view 1).</summary>
 	private const string ToRoom = "4 Button_Left Button_Left Stairs_Up 1 Button_Right";
 
@@ -27,15 +16,11 @@ public class Stage8Tests
 	[Fact]
 	public void PlaysToTheClearWithTheKeyAndTheDiaryOfTheDrawer()
 	{
-		Play.Boot();
-		GC.C_GameDataManager._SAVEGameDate("StageData", 0);
-		Play.Boot(Play.PrefsFile);
-		GC.C_GameDataManager._IntReturnNowStageNo = 8;
-		Application.LoadLevel("Scene_Stage");
-		Steps(ToRoom + FirstHiding + SecondCall + " BedUnder 11 TapButton 1.5 TapButton ItemZoom_st00_Key TapButton");
+		Play.StartStage(8, true);
+		Play.Steps(ToRoom + FirstHiding + SecondCall + " BedUnder 11 TapButton 1.5 TapButton ItemZoom_st00_Key TapButton");
 		Assert.True(Play.Heard("zugon"));
 		Assert.True(GC.C_ItemManager._ItemGetFlgReturn("st00_Key"));
-		Steps("Button_Left Stairs_Down2 1 Stairs_Down 1 Hikidashi_2 st8_Diary ItemZoom_st00_Diary Stairs_Up 1 Button_Right Button_Right"
+		Play.Steps("Button_Left Stairs_Down2 1 Stairs_Down 1 Hikidashi_2 st8_Diary ItemZoom_st00_Diary Stairs_Up 1 Button_Right Button_Right"
 			+ " IconItem_st00_Key Door 1 TapButton 3");
 		Assert.Equal("Scene_StageClear", Engine.loadedScene);
 		Assert.Equal("1000000010", PlayerPrefs.GetString("StageData"));
@@ -47,12 +32,12 @@ public class Stage8Tests
 	public void TheNurseCallAnswersOnlyAtItsTwoStepsAndTheSecondLeavesFourSecondsToHide()
 	{
 		Play.StartStage(8);
-		Steps(ToRoom);
+		Play.Steps(ToRoom);
 		Assert.Null(GameObject.Find("st8_bg1_Nursecall(Clone)"));
-		Steps(FirstHiding + " st8_bg1_Nursecall");
+		Play.Steps(FirstHiding + " st8_bg1_Nursecall");
 		Assert.Equal(4, GC.C_BassStage.mintEventCount);
 		Assert.False(GC.C_ItemManager.blPlayZoomFlg);
-		Steps(SecondCall + " 3.4");
+		Play.Steps(SecondCall + " 3.4");
 		Assert.Null(GameObject.Find("GameOverBg(Clone)"));
 		Play.Wait(6f);
 		Assert.True(Play.Heard("zan"));

@@ -1,19 +1,8 @@
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
 public class Stage9Tests
 {
-	/// <summary>A number waits that many seconds; a name is tapped, then half a second passes.</summary>
-	private static void Steps(string steps)
-	{
-		foreach (string s in steps.Split(' ', System.StringSplitOptions.RemoveEmptyEntries))
-		{
-			if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Play.Wait(seconds);
-			else Play.Taps(s);
-		}
-	}
-
 	/// <summary>Floor 1: the driver, then the bin of the drain and its block 3; up to floor 2, in the room.</summary>
 	private const string Floor1 = "4 Button_Right st9_bg9_Driver ItemZoom_st09_Driver Button_Left Button_Left Haisuikou Futa st9_bg6_Zoom_Bin"
 		+ " ItemZoom_st09_BinS Button_Center IconItem_st09_Bin1 IconItem_st09_Bin1 st09_BinS st09_BinS ItemZoom_st09_KeyBlockS"
@@ -28,17 +17,13 @@ public class Stage9Tests
 	[Fact]
 	public void PlaysToTheClearWithTheKeyMadeOfFiveBlocksAndTheBond()
 	{
-		Play.Boot();
-		GC.C_GameDataManager._SAVEGameDate("StageData", 0);
-		Play.Boot(Play.PrefsFile);
-		GC.C_GameDataManager._IntReturnNowStageNo = 9;
-		Application.LoadLevel("Scene_Stage");
-		Steps(Floor1 + Blocks + " DaktFuta 1 st9_Diary ItemZoom_st00_Diary Button_Center");
-		Steps("IconItem_st09_Keyblock IconItem_st09_Keyblock IconItem_st09_Bond st09_KeyBlockS");
+		Play.StartStage(9, true);
+		Play.Steps(Floor1 + Blocks + " DaktFuta 1 st9_Diary ItemZoom_st00_Diary Button_Center");
+		Play.Steps("IconItem_st09_Keyblock IconItem_st09_Keyblock IconItem_st09_Bond st09_KeyBlockS");
 		Assert.True(Play.Heard("bond"));
 		Assert.False(GC.C_ItemManager._ItemSelectFlgReturn("st09_Bond"));
 		Assert.Null(GameObject.Find("IconItem_st09_Keyblock(Clone)"));
-		Steps("Button_Center Stairs_Up 1 Button_Right Button_Right IconItem_st00_Key Door 1 TapButton 3");
+		Play.Steps("Button_Center Stairs_Up 1 Button_Right Button_Right IconItem_st00_Key Door 1 TapButton 3");
 		Assert.Equal("Scene_StageClear", Engine.loadedScene);
 		Assert.Equal("1000000001", PlayerPrefs.GetString("StageData"));
 		Assert.Equal("0000000010", PlayerPrefs.GetString("Gallery"));
@@ -49,16 +34,16 @@ public class Stage9Tests
 	public void TheKeyNeedsAllFiveBlocksAndTheBondAndTheOutletNeedsTheDriver()
 	{
 		Play.StartStage(9);
-		Steps(Floor1 + " Concent");
+		Play.Steps(Floor1 + " Concent");
 		Assert.Null(GameObject.Find("st9_bg1_KeyBlock_05(Clone)"));
-		Steps("TapButton Button_Right Button_Right Desk Hikidashi st9_bg5_Zoom_Bond ItemZoom_st09_Bond Button_Center");
-		Steps("IconItem_st09_Keyblock IconItem_st09_Keyblock IconItem_st09_Bond st09_KeyBlockS");
+		Play.Steps("TapButton Button_Right Button_Right Desk Hikidashi st9_bg5_Zoom_Bond ItemZoom_st09_Bond Button_Center");
+		Play.Steps("IconItem_st09_Keyblock IconItem_st09_Keyblock IconItem_st09_Bond st09_KeyBlockS");
 		Assert.Equal("st9_08", GameObject.Find("WindowFrame(Clone)/Text").GetComponent<UILabel>().text);
 		Assert.False(GC.C_ItemManager._ItemGetFlgReturn("st00_Key"));
-		Steps("Button_Center Button_Left Button_Left" + Blocks.Replace("Button_Center", "").Replace("Desk Hikidashi st9_bg5_Zoom_Bond ItemZoom_st09_Bond", ""));
-		Steps("IconItem_st09_Keyblock IconItem_st09_Keyblock st09_KeyBlockS");
+		Play.Steps("Button_Center Button_Left Button_Left" + Blocks.Replace("Button_Center", "").Replace("Desk Hikidashi st9_bg5_Zoom_Bond ItemZoom_st09_Bond", ""));
+		Play.Steps("IconItem_st09_Keyblock IconItem_st09_Keyblock st09_KeyBlockS");
 		Assert.False(GC.C_ItemManager._ItemGetFlgReturn("st00_Key"));
-		Steps("IconItem_st09_Bond st09_KeyBlockS");
+		Play.Steps("IconItem_st09_Bond st09_KeyBlockS");
 		Assert.True(GC.C_ItemManager._ItemGetFlgReturn("st00_Key"));
 		Play.NoErrors();
 	}
