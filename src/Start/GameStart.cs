@@ -147,10 +147,7 @@ public static partial class GameStart
 	{
 		BuildAppManager();
 		BuildCamera();
-		GameObject goRoot = Root("UI Root");
-		Add<UIRoot>(goRoot);
-		GameObject goMain = Obj("MainPanel", goRoot);
-		goMain.tag = "MainPanel";
+		GameObject goMain = MainPanel();
 		OpeningMng om = Add<OpeningMng>(goMain);
 
 		// プレオープニング：スキップボタンでフェードを開始、フェードの終わりでタイトルへ
