@@ -253,7 +253,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					bool marked = f.IsDefined(typeof(SerializeField), true);
-					if ((f.IsPublic || marked) && !f.IsNotSerialized && !f.IsInitOnly && Serializable(f.FieldType))
+					if ((f.IsPublic || marked) && !f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly && Serializable(f.FieldType))
 					{
 						fields.Add(f);
 					}
