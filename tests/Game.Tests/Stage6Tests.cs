@@ -27,12 +27,7 @@ public class Stage6Tests
 		Assert.False(GC.C_BassStage.bl_st6_KinkoLock);
 		Play.Taps("st6_bg5_Zoom_Key", "ItemZoom_st00_Key", "Button_Center", "Button_Left");
 		Assert.Equal(3, GC.C_BassStage.mintEventCount);
-		Play.Taps("Button_Left", "Button_Left", "Stairs_Down2");
-		Play.Wait(0.5f);
-		Play.Taps("Button_Right", "Button_Right", "IconItem_st00_Key", "Door");
-		Play.Wait(1f);
-		Play.Taps("TapButton");
-		Play.Wait(2.5f);
+		Play.Steps("Button_Left Button_Left Stairs_Down2 0.5 Button_Right Button_Right IconItem_st00_Key Door 1 TapButton 2.5");
 		Assert.Equal("Scene_StageClear", Engine.loadedScene);
 		Assert.Equal("1000001000", PlayerPrefs.GetString("StageData"));
 		Play.NoErrors();

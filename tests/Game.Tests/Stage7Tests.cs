@@ -53,13 +53,7 @@ public class Stage7Tests
 		Valve(2, 3);
 		Valve(3, 1);
 		Valve(4, 4);
-		Play.Wait(3f);
-		Play.Taps("st7_bg12_Key", "ItemZoom_st00_Key", "Button_Left", "Stairs_Up");
-		Play.Wait(0.5f);
-		Play.Taps("Button_Right", "Button_Right", "IconItem_st00_Key", "Door");
-		Play.Wait(1f);
-		Play.Taps("TapButton");
-		Play.Wait(2.5f);
+		Play.Steps("3 st7_bg12_Key ItemZoom_st00_Key Button_Left Stairs_Up 0.5 Button_Right Button_Right IconItem_st00_Key Door 1 TapButton 2.5");
 		Assert.Equal("Scene_StageClear", Engine.loadedScene);
 		Assert.Equal("1000000100", PlayerPrefs.GetString("StageData"));
 		Play.NoErrors();
