@@ -70,14 +70,14 @@ public class Stage0 : BassStage
 			C_itemSetting[i] = new ClassItemSetting();
 		}
 
+		// Nothing is registered yet, so count stays 0 and both settings reach SetItemClass
+		// unfilled.
 		int count = 0;
 		
 		//======================================
 		//　アイテム個別登録（ゲーム内アバウト記載の呼び方でに変更すること）
 		//　CSV参照 → 0.st_Bass/Public/AssetBundle/GenerationItemManager
 		//======================================
-		Set_ClassItemSetting_Data(ref C_itemSetting[count++], "st02_Nawa", "GameMain/ItemZoom/ItemZoom_st02_Nawa", "GameMain/ItemIcon/IconItem_st02_Nawa", "st0_03");
-		Set_ClassItemSetting_Data(ref C_itemSetting[count++], "st02_Curtain", "GameMain/ItemZoom/ItemZoom_st02_Curtain", "GameMain/ItemIcon/IconItem_st02_Curtain", "st0_02");
 		GC.C_ItemManager.SetItemClass(C_itemSetting);
 		C_itemSetting = null;
 	}

@@ -31,14 +31,6 @@ public static partial class GameStart
 		bgm.uisHintButton = Sprite(bgm.goHintButton, "button_hint1");
 		GameObject goFooter = Obj("Footer", bgm.TfBasePanel6_HedFoot.gameObject);
 
-		// サンプルステージ(Stage0)のテスト用アイテム
-		if (0 == GC.C_GameDataManager._IntReturnNowStageNo)
-		{
-			GameObject goTestItem = GameButton("TestItem", bgm.TfBasePanel1_Vies.gameObject, GameButtonManager.enumTargetType.GameMainPanel, "Bass_Item_GetItemZoomStart");
-			goTestItem.GetComponent<GameButtonManager>().ArgumentUseFlg = true;
-			goTestItem.GetComponent<GameButtonManager>().strArgument = "st02_Nawa";
-		}
-
 		Add<BaseViewManager>(goMain);
 		Add<ItemManager>(goMain);
 		Add<TalkingManager>(goMain);

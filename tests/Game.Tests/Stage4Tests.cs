@@ -4,7 +4,7 @@ using Xunit;
 public class Stage4Tests
 {
 	/// <summary>The opening talk opens the stairs; the match on floor 2 view 1, the alcohol in view 4.</summary>
-	private static void TakeTheMatchAndTheAlcohol()
+	internal static void TakeTheMatchAndTheAlcohol()
 	{
 		Play.Steps("TapButton", "Stairs_Up", 0.5f, "Button_Right", "st4_bg1_Match", "ItemZoom_st04_Match",
 			"Button_Left", "Button_Left", "st4_bg87_alcohol", "ItemZoom_st04_Alcohol",

@@ -34,7 +34,7 @@ public class Stage6Tests
 	}
 
 	[Fact]
-	public void TheLockOpensOnlyOnOneOneNineAndTwentySecondsLaterTheBoogieEndsTheGame()
+	public void TheLockOpensOnlyOnOneOneNineAndTwentySecondsLaterTheBoogieEndsTheGameWhoseScreenGoesToTheTitle()
 	{
 		StartAndGiveTheCoin();
 		Play.Taps("Desk", "Kinko", "Button_1_UP", "Button_2_DOWN", "Button_3_DOWN");
@@ -46,9 +46,15 @@ public class Stage6Tests
 		Play.Wait(17f);
 		Assert.Equal("st6_06", GameObject.Find("WindowFrame(Clone)/Text").GetComponent<UILabel>().text);
 		Play.Taps("TapButton");
-		Play.Wait(5f);
+		Play.Wait(2f);
+		Assert.NotNull(GameObject.Find("Bloods(Clone)"));
+		Play.Wait(3f);
 		Assert.True(Play.Heard("gameover"));
+		Assert.Null(GameObject.Find("Bloods(Clone)"));
 		Assert.NotNull(GameObject.Find("GameOverBg(Clone)"));
+		Play.Tap("Button_Title");
+		Play.Wait(2f);
+		Assert.Equal("Scene_Opening", Engine.loadedScene);
 		Play.NoErrors();
 	}
 }

@@ -3,14 +3,6 @@ using Xunit;
 
 public class StageFrameworkTests
 {
-	/// <summary>The sample stage keeps its start fade off, so its test opens input itself.</summary>
-	private static void StartSample()
-	{
-		Play.StartStage(0);
-		Assert.IsType<Stage0>(GC.C_BassStage);
-		BtnActController.MsButtonFlg = true;
-	}
-
 	private static string ViewName()
 	{
 		Transform views = GC.C_BassGameManager.TfBasePanel1_Vies;
@@ -18,67 +10,58 @@ public class StageFrameworkTests
 	}
 
 	[Fact]
-	public void SampleStageItemsArePickedUpSelectedZoomedAndClosed()
+	public void ItemsArePickedUpSelectedOneAtATimeZoomedAndClosed()
 	{
-		StartSample();
-		Play.Taps("TestItem", "ItemZoom_st02_Nawa", "TestItem", "ItemZoom_st02_Curtain");
-		Assert.True(GC.C_ItemManager._ItemGetFlgReturn("st02_Nawa"));
-		Assert.True(GC.C_ItemManager._ItemGetFlgReturn("st02_Curtain"));
-		Assert.Null(GameObject.Find("TestItem"));
+		Play.StartStage(4);
+		Play.Wait(4f);
+		Stage4Tests.TakeTheMatchAndTheAlcohol();
+		Assert.True(GC.C_ItemManager._ItemGetFlgReturn("st04_Match"));
+		Assert.True(GC.C_ItemManager._ItemGetFlgReturn("st04_Alcohol"));
 
-		Play.Taps("IconItem_st02_Nawa");
-		Assert.True(GC.C_ItemManager._ItemSelectFlgReturn("st02_Nawa"));
-		Play.Taps("IconItem_st02_Curtain");
-		Assert.False(GC.C_ItemManager._ItemSelectFlgReturn("st02_Nawa"));
-		Play.Taps("IconItem_st02_Curtain");
+		Play.Taps("IconItem_st04_Match");
+		Assert.True(GC.C_ItemManager._ItemSelectFlgReturn("st04_Match"));
+		Play.Taps("IconItem_st04_Alcohol");
+		Assert.False(GC.C_ItemManager._ItemSelectFlgReturn("st04_Match"));
+		Play.Taps("IconItem_st04_Alcohol");
 		Assert.True(GC.C_ItemManager.blPlayZoomFlg);
-		Assert.NotNull(GameObject.Find("ItemZoom_st02_Curtain(Clone)"));
+		Assert.NotNull(GameObject.Find("ItemZoom_st04_Alcohol(Clone)"));
 		Play.Taps("Button_Center");
 		Assert.False(GC.C_ItemManager.blPlayZoomFlg);
-		Assert.False(GC.C_ItemManager._ItemSelectFlgReturn("st02_Curtain"));
+		Assert.False(GC.C_ItemManager._ItemSelectFlgReturn("st04_Alcohol"));
 		Assert.False(GC.C_ItemManager.BaseItemGet("nothing"));
 		Play.NoErrors();
 	}
 
 	[Fact]
-	public void ViewsWrapWithinAFloorAndFloorsClampWithAFade()
+	public void ViewsWrapWithinAFloorFloorsChangeBehindAFadeAndFloorTwosUpStairsOnlySpeak()
 	{
-		StartSample();
-		BaseViewManager bvm = GC.C_BaseViewManager;
-		bvm.FooterButtonClick("Right");
-		bvm.FooterButtonClick("Right");
+		Play.StartStage(6);
+		Play.Wait(4.4f);
+		Play.Taps("Button_Right", "Button_Right");
 		Assert.Equal(0, GC.C_BassGameManager.intViewNo);
-		bvm.FooterButtonClick("Left");
-		Assert.Equal(2, GC.C_BassGameManager.intViewNo);
-		Play.Wait(0.1f);
-		Assert.Equal("Bg3(Clone)", ViewName());
+		Assert.Equal("Bg4(Clone)", ViewName());
+		Play.Taps("Button_Left");
+		Assert.Equal(3, GC.C_BassGameManager.intViewNo);
+		Assert.Equal("Bg9(Clone)", ViewName());
 
-		bvm.FooterButtonClick("Up");
-		Assert.Equal(3, GC.C_BassGameManager.intFloorNo);
-		Assert.Equal(0, GC.C_BassGameManager.intViewNo);
-		for (int i = 0; i < 4; i++)
-		{
-			bvm.FooterButtonClick("Down");
-			Play.Wait(0.8f);
-		}
-		Assert.Equal(0, GC.C_BassGameManager.intFloorNo);
-		Assert.Equal("Bg10(Clone)", ViewName());
+		Play.Taps("Button_Right");
+		Play.Tap("Stairs_Up");
+		Assert.Equal(2, GC.C_BassGameManager.intFloorNo);
+		Assert.False(BtnActController.MsButtonFlg);
+		Assert.NotNull(GameObject.Find("Bg4(Clone)/Stairs_Up"));
+		Play.Wait(1f);
 		Assert.True(BtnActController.MsButtonFlg);
-		Play.NoErrors();
-	}
+		Assert.Null(GameObject.Find("Bg4(Clone)/Stairs_Up"));
+		Assert.NotNull(GameObject.Find("Bg4(Clone)/Stairs_Down2"));
 
-	[Fact]
-	public void GameOverShowsBloodThenItsScreenWhoseButtonGoesToTheTitle()
-	{
-		StartSample();
-		GC.C_BassStage.Bass_GameAnimationEnd("GameOver");
-		Assert.NotNull(GameObject.Find("Bloods(Clone)"));
-		Play.Wait(3f);
-		Assert.True(Play.Heard("gameover"));
-		Assert.Null(GameObject.Find("Bloods(Clone)"));
-		Play.Tap("Button_Title");
-		Play.Wait(2f);
-		Assert.Equal("Scene_Opening", Engine.loadedScene);
+		Play.Taps("Stairs_Up2");
+		Assert.Equal("st0_21", GameObject.Find("WindowFrame(Clone)/Text").GetComponent<UILabel>().text);
+		Play.Taps("TapButton");
+		Assert.Equal(2, GC.C_BassGameManager.intFloorNo);
+		Assert.Equal(0, GC.C_BassGameManager.intViewNo);
+		Play.Taps("Stairs_Down2");
+		Play.Wait(1f);
+		Assert.Equal(1, GC.C_BassGameManager.intFloorNo);
 		Play.NoErrors();
 	}
 }
