@@ -4,32 +4,17 @@ using Xunit;
 public class Stage10Tests
 {
 	// 名前はタップ、数字は待ち(秒)
-	private const string Items = "Button_Left Button_Left Stairs_Up 1 Button_Left st10_bg7_mesu ItemZoom_st10_Mesu"
-		+ " Button_Right Stairs_Down2 1 Button_Left IconItem_st10_Mesu Rezor1 st10_bg9_lighter ItemZoom_st10_Lighter"
-		+ " Button_Right Stairs_Down 1 Button_Right";
-	private const string Nurse = " st10_bg12_nurse 0.5 TapButton 0.5 st10_bg12_nurse 0.5 TapButton 0.5 ItemZoom_st10_Oil 0.5";
-	private const string Mirror = "Button_Left Stairs_Up 1 Button_Right Bg6(Clone)/Mirror 1 TapButton 0.5 Narse 0.5"
-		+ " TapButton 0.5 TapButton 1 TapButton 3 TapButton 2";
-	private const string Key = "Bg6(Clone)/Mirror 1 Zoom_View_Bg6_Mirror(Clone)/Mirror 0.5"
-		+ " st10_bg6_Zoom_mirror_Key(Clone)/Key 0.5 ItemZoom_st00_Key 2.5 TapButton 0.5";
-	private const string Fire = "Button_Right IconItem_st10_Oil BoogieS IconItem_st10_Lighter BoogieS 5 TapButton 0.5";
-	private const string Battle = "IconItem_st00_Key Bg8(Clone)/Door 1 TapButton 3 TapButton 1 TapButton 6 TapButton 0.5 TapButton 0.5";
-	private const string Door = "TapButton 3 TapButton 0.5 TapButton 0.5 TapButton 3 st10_Bg8(Clone)/Door 0.5";
-
-	private static void Run(string script)
-	{
-		foreach (string step in script.Split(' ', System.StringSplitOptions.RemoveEmptyEntries))
-		{
-			if (float.TryParse(step, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float sec))
-			{
-				Play.Wait(sec);
-			}
-			else
-			{
-				Play.Tap(step);
-			}
-		}
-	}
+	private const string Items = "Button_Left Button_Left Stairs_Up 0.5 Button_Left st10_bg7_mesu ItemZoom_st10_Mesu"
+		+ " Button_Right Stairs_Down2 0.5 Button_Left IconItem_st10_Mesu Rezor1 st10_bg9_lighter ItemZoom_st10_Lighter"
+		+ " Button_Right Stairs_Down 0.5 Button_Right";
+	private const string Nurse = " st10_bg12_nurse TapButton st10_bg12_nurse TapButton ItemZoom_st10_Oil";
+	private const string Mirror = "Button_Left Stairs_Up 0.5 Button_Right Bg6(Clone)/Mirror 0.5 TapButton Narse"
+		+ " TapButton TapButton 0.5 TapButton 2.5 TapButton 1.5";
+	private const string Key = "Bg6(Clone)/Mirror 0.5 Zoom_View_Bg6_Mirror(Clone)/Mirror"
+		+ " st10_bg6_Zoom_mirror_Key(Clone)/Key ItemZoom_st00_Key 2 TapButton";
+	private const string Fire = "Button_Right IconItem_st10_Oil BoogieS IconItem_st10_Lighter BoogieS 4.5 TapButton";
+	private const string Battle = "IconItem_st00_Key Bg8(Clone)/Door 0.5 TapButton 2.5 TapButton 0.5 TapButton 5.5 TapButton TapButton";
+	private const string Door = "TapButton 2.5 TapButton TapButton TapButton 2.5 st10_Bg8(Clone)/Door";
 
 	/// <summary>ステージセレクトからStage10を始めて、ロゴが終わるまで</summary>
 	private static void StartStage10(string stageData, string gallery)
@@ -43,7 +28,7 @@ public class Stage10Tests
 		Play.Boot(Play.PrefsFile);
 		Application.LoadLevel("Scene_StageSleect");
 		Play.Wait(0.1f);
-		Run("Stage10 1.5 5");
+		Play.Steps("Stage10 1 5");
 		Assert.Equal("Scene_Stage", Engine.loadedScene);
 	}
 
@@ -55,20 +40,20 @@ public class Stage10Tests
 	public void PlaysToTheEndingTheDiaryDecides(bool diary)
 	{
 		StartStage10(diary ? "1111111111" : "0111111111", diary ? "1111111110" : "0000000000");
-		Run(Items + (diary ? " st10_Diary ItemZoom_st00_Diary 2.5" : "") + Nurse);
+		Play.Steps(Items + (diary ? " st10_Diary ItemZoom_st00_Diary 2" : "") + Nurse);
 		Assert.Equal(10, Count);
-		Run(Mirror);
+		Play.Steps(Mirror);
 		Assert.Equal(12, Count);
-		Run(Key);
+		Play.Steps(Key);
 		Assert.Equal(15, Count);
-		Run(Fire);
+		Play.Steps(Fire);
 		Assert.Equal(20, Count);
 		Assert.Equal(diary, Player.Show().Contains("st10_bg8_lastDiary"));
-		Run((diary ? "st10_bg8_lastDiary ItemZoom_st10_Diary 0.5 " : "") + Battle);
+		Play.Steps((diary ? "st10_bg8_lastDiary ItemZoom_st10_Diary " : "") + Battle);
 		Assert.Equal(30, Count);
 		Assert.Equal("child_bg8_taore_face2", GameObject.Find("Child_bg8_Taore(Clone)/Face").GetComponent<UISprite>().spriteName);
 		Assert.Equal(diary ? "child_bg8_taore_face1" : "child_bg8_taore_face3", GameObject.Find("Child_bg8_Taore(Clone)/BackFace").GetComponent<UISprite>().spriteName);
-		Run(Door + (diary ? " TapButton" : "") + " 6");
+		Play.Steps(Door + (diary ? " TapButton" : "") + " 6");
 
 		Assert.Equal("Scene_Ending", Engine.loadedScene);
 		Assert.Equal(diary ? "True" : "Normal", GC.C_GameDataManager.stEndType);
@@ -82,14 +67,14 @@ public class Stage10Tests
 	public void RazorNeedsTheScalpelFireNeedsOilFirstAndTheBoogieCatchesALaggard()
 	{
 		StartStage10("0111111111", "0000000000");
-		Run("Button_Right Rezor1");
+		Play.Steps("Button_Right Rezor1");
 		Assert.DoesNotContain("st10_bg9_lighter", Player.Show());
-		Run("Button_Left " + Items + Nurse + " " + Mirror + " " + Key);
+		Play.Steps("Button_Left " + Items + Nurse + " " + Mirror + " " + Key);
 
-		Run("Button_Right IconItem_st10_Lighter BoogieS 1");
+		Play.Steps("Button_Right IconItem_st10_Lighter BoogieS 0.5");
 		Assert.Contains("st10_11", Player.Show());
 		Assert.False(Play.Heard("fire2"));
-		Run("TapButton 0.5 Button_Left 3");
+		Play.Steps("TapButton Button_Left 2.5");
 		Assert.Contains("st00_BoogieS", Player.Show());
 		Play.Wait(8);
 		Assert.Contains("GameOverBg", Player.Show());

@@ -3,16 +3,14 @@ using Xunit;
 
 public class Stage1Tests
 {
-	/// <summary>From the start fade to the discovery in floor 3 view 2, the help, and the outlet that clears.</summary>
-	private static void PlayToClear()
+	/// <summary>From the first talk to the discovery in floor 3 view 2 and the help.</summary>
+	private static void ToTheHelp()
 	{
-		Play.Wait(2.5f);
 		Play.Tap("TapButton");
 		Play.Wait(4.5f);
 		Play.Taps("Button_Right", "TapButton");
 		Play.Wait(4.5f);
-		Play.Taps("TapButton", "TapButton", "Help", "Button_Left", "BoogieS", "TapButton");
-		Play.Wait(2.5f);
+		Play.Taps("TapButton", "TapButton", "Help");
 	}
 
 	[Fact]
@@ -27,7 +25,10 @@ public class Stage1Tests
 		Play.Wait(1.6f);
 		Assert.Equal("Scene_Stage", Engine.loadedScene);
 		Assert.IsType<Stage1>(GC.C_BassStage);
-		PlayToClear();
+		Play.Wait(2.5f);
+		ToTheHelp();
+		Play.Taps("Button_Left", "BoogieS", "TapButton");
+		Play.Wait(2.5f);
 		Assert.Equal("Scene_StageClear", Engine.loadedScene);
 		Assert.Equal("0100000000", PlayerPrefs.GetString("StageData"));
 		Play.NoErrors();
@@ -51,26 +52,17 @@ public class Stage1Tests
 	}
 
 	[Fact]
-	public void TheHintButtonStartsAtHintThreeAndWraps()
+	public void AfterTheHelpTheHintButtonGivesHintTwoThenThreeAndWrapsToOne()
 	{
 		Play.StartStage(1);
-		PlayToClearUntilHelp();
+		Play.Wait(4f);
+		ToTheHelp();
 		Play.Taps("Button_Hint");
 		Assert.Equal("Hint_2", Text());
 		Play.Taps("TapButton", "Button_Hint");
 		Assert.Equal("Hint_3", Text());
 		Play.Taps("TapButton", "Button_Hint");
 		Assert.Equal("Hint_1", Text());
-	}
-
-	private static void PlayToClearUntilHelp()
-	{
-		Play.Wait(4f);
-		Play.Tap("TapButton");
-		Play.Wait(4.5f);
-		Play.Taps("Button_Right", "TapButton");
-		Play.Wait(4.5f);
-		Play.Taps("TapButton", "TapButton", "Help");
 	}
 
 	private static string Text()
