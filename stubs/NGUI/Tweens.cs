@@ -1,7 +1,6 @@
 // Stand-in for NGUI's tweens: UITweener and TweenAlpha, TweenPosition, TweenScale, TweenColor
 // and TweenHeight, with EventDelegate for their finish callbacks. A tween plays while enabled,
-// on the simulated clock; a finished Once tween disables itself, then calls onFinished and
-// sends callWhenFinished to eventReceiver.
+// on the simulated clock; a finished Once tween disables itself, then calls onFinished.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -54,42 +53,20 @@ public class EventDelegate
 			d.Execute();
 		}
 	}
-
-	public static void Add(List<EventDelegate> list, EventDelegate del) { list.Add(del); }
-
-	public static void Set(List<EventDelegate> list, EventDelegate del)
-	{
-		list.Clear();
-		list.Add(del);
-	}
 }
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
-
 	public enum Style { Once, Loop, PingPong }
 
-	public static UITweener current;
-
-	[HideInInspector]
-	public Method method = Method.Linear;
 	[HideInInspector]
 	public Style style = Style.Once;
-	[HideInInspector]
-	public bool ignoreTimeScale = true;
 	[HideInInspector]
 	public float delay;
 	[HideInInspector]
 	public float duration = 1f;
 	[HideInInspector]
-	public int tweenGroup;
-	[HideInInspector]
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
-	[HideInInspector]
-	public GameObject eventReceiver;
-	[HideInInspector]
-	public string callWhenFinished;
 
 	private bool mStarted;
 	private float mStartTime;
@@ -109,8 +86,6 @@ public abstract class UITweener : MonoBehaviour
 			return mAmountPerDelta;
 		}
 	}
-
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
 
 	protected virtual void Start() { Update(); }
 
@@ -154,14 +129,7 @@ public abstract class UITweener : MonoBehaviour
 			mFactor = Mathf.Clamp01(mFactor);
 			Sample(mFactor, true);
 			enabled = false;
-			UITweener before = current;
-			current = this;
 			EventDelegate.Execute(onFinished);
-			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
-			{
-				eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
-			}
-			current = before;
 		}
 		else
 		{
@@ -174,18 +142,6 @@ public abstract class UITweener : MonoBehaviour
 	public void Sample(float factor, bool isFinished)
 	{
 		float val = Mathf.Clamp01(factor);
-		if (method == Method.EaseIn)
-		{
-			val = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - val));
-		}
-		else if (method == Method.EaseOut)
-		{
-			val = Mathf.Sin(0.5f * Mathf.PI * val);
-		}
-		else if (method == Method.EaseInOut)
-		{
-			val = val - Mathf.Sin(val * 2f * Mathf.PI) / (2f * Mathf.PI);
-		}
 		OnUpdate(val, isFinished);
 	}
 
@@ -233,19 +189,11 @@ public class TweenPosition : UITweener
 {
 	public Vector3 from;
 	public Vector3 to;
-	public bool worldSpace;
 
 	protected override void OnUpdate(float factor, bool isFinished)
 	{
 		Vector3 v = from * (1f - factor) + to * factor;
-		if (worldSpace)
-		{
-			transform.position = v;
-		}
-		else
-		{
-			transform.localPosition = v;
-		}
+		transform.localPosition = v;
 	}
 }
 
