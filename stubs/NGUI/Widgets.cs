@@ -89,8 +89,6 @@ public class UISpriteAnimation : MonoBehaviour
 
 	public bool loop { get { return mLoop; } set { mLoop = value; } }
 
-	public string namePrefix { get { return mPrefix; } set { mPrefix = value; RebuildSpriteList(); } }
-
 	protected virtual void Start() { RebuildSpriteList(); }
 
 	protected virtual void Update()
