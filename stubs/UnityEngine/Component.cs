@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour: the link to the owning
-// GameObject, the enabled flag with OnEnable/OnDisable, coroutines and Invoke.
+// GameObject, the enabled flag with OnEnable/OnDisable, and coroutines.
 using System;
 using System.Collections;
 
@@ -21,17 +21,11 @@ namespace UnityEngine
 
 		public Renderer renderer { get { return owner.renderer; } }
 
-		public bool CompareTag(string t) { return owner.tag == t; }
-
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 
 		public Component GetComponent(string type) { return owner.GetComponent(type); }
-
-		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
 
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 
@@ -68,8 +62,6 @@ namespace UnityEngine
 		/// <summary>Sets the flag without OnEnable/OnDisable, for objects not yet in the scene.</summary>
 		internal void SetEnabledSilently(bool value) { enabledFlag = value; }
 
-		public bool isActiveAndEnabled { get { return enabledFlag && gameObject.activeInHierarchy; } }
-
 		/// <summary>Called by the engine each frame while enabled and active (built-in components).</summary>
 		internal virtual void EngineUpdate() { }
 		internal virtual void EngineEnable() { }
@@ -98,24 +90,5 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.methodName == methodName); }
-
-		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.routine == routine); }
-
-		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
-
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
-
-		public void Invoke(string methodName, float time)
-		{
-			StartCoroutine(InvokeLater(methodName, time));
-		}
-
-		private IEnumerator InvokeLater(string methodName, float time)
-		{
-			yield return new WaitForSeconds(time);
-			SendMessage(methodName);
-		}
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

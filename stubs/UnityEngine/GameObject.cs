@@ -64,8 +64,6 @@ namespace UnityEngine
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
-		public bool CompareTag(string t) { return tag == t; }
-
 		public void SetActive(bool value)
 		{
 			if (activeSelfFlag == value)
@@ -102,35 +100,6 @@ namespace UnityEngine
 		}
 
 		public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
-
-		public T GetComponentInChildren<T>()
-		{
-			foreach (GameObject go in tf.Descendants(true))
-			{
-				if (go.activeInHierarchy || go == this)
-				{
-					Component c = go.GetComponent(typeof(T));
-					if (c != null)
-					{
-						return (T)(object)c;
-					}
-				}
-			}
-			return default(T);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-		{
-			List<T> found = new List<T>();
-			foreach (GameObject go in tf.Descendants(true))
-			{
-				if (includeInactive || go.activeInHierarchy)
-				{
-					found.AddRange(go.GetComponents<T>());
-				}
-			}
-			return found.ToArray();
-		}
 
 		public Component AddComponent(Type type)
 		{
