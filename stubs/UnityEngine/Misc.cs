@@ -11,24 +11,18 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Engine.Print("log", message == null ? "Null" : message.ToString()); }
 
-		public static void LogWarning(object message) { Engine.Print("warning", message == null ? "Null" : message.ToString()); }
-
 		public static void LogError(object message)
 		{
 			string text = message == null ? "Null" : message.ToString();
 			Engine.Errors.Add(text);
 			Engine.Print("error", text);
 		}
-
-		public static void LogException(Exception e) { Engine.LogException(e, "script"); }
 	}
 
 	public static class Time
 	{
 		public static float deltaTime { get { return Engine.FrameTime; } }
 		public static float time { get { return (float)Engine.time; } }
-		public static int frameCount { get { return Engine.frameCount; } }
-		public static float timeScale = 1f;
 	}
 
 	public static class Screen
@@ -41,8 +35,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static bool isPlaying { get { return true; } }
-
-		public static string loadedLevelName { get { return Engine.loadedScene; } }
 
 		public static void LoadLevel(string name) { Engine.RequestScene(name); }
 
@@ -102,12 +94,6 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value) { Values[key] = value ?? ""; }
 
-		public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue; }
-
-		public static void SetInt(string key, int value) { Values[key] = value.ToString(); }
-
-		public static void DeleteKey(string key) { Values.Remove(key); }
-
 		public static void DeleteAll()
 		{
 			Values.Clear();
@@ -133,22 +119,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public Rect rect = new Rect(0, 0, 1, 1);
-		public float orthographicSize = 1f;
-		public bool orthographic = true;
-
-		public float aspect
-		{
-			get { return Screen.height == 0 ? 0 : Screen.width * rect.width / (Screen.height * rect.height); }
-		}
-
-		public static Camera main
-		{
-			get
-			{
-				GameObject go = GameObject.FindGameObjectWithTag("MainCamera");
-				return go == null ? null : go.GetComponent<Camera>();
-			}
-		}
 	}
 
 	public class Collider : Component
@@ -159,11 +129,7 @@ namespace UnityEngine
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
 	}
 
-	public class BoxCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public Vector3 size = Vector3.one;
-	}
+	public class BoxCollider : Collider { }
 
 	public class Material : Object
 	{
@@ -191,8 +157,5 @@ namespace UnityEngine
 		public string text { get { return content; } }
 	}
 
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get { return true; } }
-	}
+	public class AsyncOperation : YieldInstruction { }
 }
