@@ -43,7 +43,6 @@ namespace UnityEngine
 		public string name { get { return clip.name; } }
 		public float length { get { return clip.length; } }
 		public bool enabled { get { return playing; } set { playing = value; } }
-		public float normalizedTime { get { return clip.length == 0 ? 0 : time / clip.length; } set { time = value * clip.length; } }
 		public WrapMode wrapMode { get { return clip.wrapMode; } set { clip.wrapMode = value; } }
 	}
 
@@ -82,8 +81,6 @@ namespace UnityEngine
 		}
 
 		public bool isPlaying { get { return states.Values.Any(s => s.playing); } }
-
-		public bool IsPlaying(string name) { return states.TryGetValue(name, out AnimationState s) && s.playing; }
 
 		public bool Play() { return clip != null && Play(clip.name); }
 

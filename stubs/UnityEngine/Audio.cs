@@ -45,9 +45,6 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public float pitch = 1f;
-		public bool mute;
-		public bool playOnAwake = true;
 
 		private bool playing;
 		private float playedTime;
@@ -72,8 +69,6 @@ namespace UnityEngine
 			playing = false;
 			playedTime = 0f;
 		}
-
-		public void Pause() { playing = false; }
 
 		internal override void EngineUpdate()
 		{

@@ -79,8 +79,6 @@ namespace UnityEngine
 			set { localRotation = parentTf == null ? value : Quaternion.Inverse(parentTf.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
 		public Vector3 TransformPoint(Vector3 p)
@@ -94,8 +92,6 @@ namespace UnityEngine
 			Vector3 local = Quaternion.Inverse(rotation) * (p - position);
 			return new Vector3(s.x == 0 ? 0 : local.x / s.x, s.y == 0 ? 0 : local.y / s.y, s.z == 0 ? 0 : local.z / s.z);
 		}
-
-		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
 
 		/// <summary>Finds a child by name, or a descendant by an "a/b" path; inactive ones too.</summary>
 		public Transform Find(string path)
@@ -122,18 +118,6 @@ namespace UnityEngine
 		}
 
 		public Transform FindChild(string path) { return Find(path); }
-
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; t != null; t = t.parentTf)
-			{
-				if (t == p)
-				{
-					return true;
-				}
-			}
-			return false;
-		}
 
 		internal IEnumerable<GameObject> Descendants(bool includeSelf)
 		{
