@@ -11,7 +11,7 @@
 // key sets the field of that name that Unity would serialize (a public field or a private one
 // marked [SerializeField], in the class or a base), or else a settable property of that name.
 // Values are read by the field's type: numbers, booleans and strings as they are; an enum by its
-// name; Vector2, Vector3, Quaternion, Color and Rect as arrays of numbers; arrays and lists as
+// name; Vector3, Quaternion, Color and Rect as arrays of numbers; arrays and lists as
 // JSON arrays; a serializable class (NGUI's EventDelegate, an AnimationClip, an AnimationEvent,
 // the game's own classes) as a JSON object of its fields. A reference to a GameObject inside the
 // prefab is its path from the prefab's root ("" for the root, "Door/Knob" for a grandchild); a
@@ -172,7 +172,6 @@ namespace UnityEngine
 			if (t == typeof(long)) return v.GetInt64();
 			if (t.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(t, v.GetString()) : Enum.ToObject(t, v.GetInt32());
 			if (t == typeof(Vector3)) { float[] n = Numbers(v); return new Vector3(n[0], n[1], n.Length > 2 ? n[2] : 0); }
-			if (t == typeof(Vector2)) { float[] n = Numbers(v); return new Vector2(n[0], n[1]); }
 			if (t == typeof(Quaternion)) return Quaternion.Euler((Vector3)Convert(v, typeof(Vector3), root));
 			if (t == typeof(Color)) { float[] n = Numbers(v); return new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1); }
 			if (t == typeof(Rect)) { float[] n = Numbers(v); return new Rect(n[0], n[1], n[2], n[3]); }

@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, spring }
+	public enum EaseType { linear }
 
 	private enum Kind { MoveTo, RotateAdd, ShakePosition, ShakeRotation }
 
