@@ -28,7 +28,7 @@ namespace UnityEngine
 		/// <summary>Where the engine prints what a player would see and hear.</summary>
 		public static TextWriter Out = Console.Out;
 
-		/// <summary>Everything printed since the last Clear, one entry a line ("scene …", "sound …", "log …").</summary>
+		/// <summary>Everything printed since the last Reset, one entry a line ("scene …", "sound …", "log …").</summary>
 		public static readonly List<string> Events = new List<string>();
 
 		/// <summary>Errors logged by the engine or by Debug.LogError since the last reset.</summary>
