@@ -15,6 +15,7 @@ using UnityEngine;
 [RequireComponent (typeof(BoxCollider), typeof(UISprite))]
 public class GameButtonManager : MonoBehaviour
 {
+	[HideInInspector]
 	public enum enumTargetType{
 		AppManager,
 		GameMainPanel,

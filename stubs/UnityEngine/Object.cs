@@ -127,7 +127,7 @@ namespace UnityEngine
 	public sealed class SerializeField : Attribute { }
 
 	/// <summary>Hides a serialized field in the inspector; it stays serialized.</summary>
-	[AttributeUsage(AttributeTargets.Field)]
+	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Enum)]
 	public sealed class HideInInspector : Attribute { }
 
 	/// <summary>Adds the named components when this one is added.</summary>
