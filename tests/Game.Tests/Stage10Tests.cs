@@ -3,7 +3,7 @@ using Xunit;
 
 public class Stage10Tests
 {
-	// 名前はタップ、数字は待ち(秒)
+	// 名前はタップ(その後0.5秒待つ)、数字はさらに待つ秒数
 	private const string Items = "Button_Left Button_Left Stairs_Up 0.5 Button_Left st10_bg7_mesu ItemZoom_st10_Mesu"
 		+ " Button_Right Stairs_Down2 0.5 Button_Left IconItem_st10_Mesu Rezor1 st10_bg9_lighter ItemZoom_st10_Lighter"
 		+ " Button_Right Stairs_Down 0.5 Button_Right";
