@@ -25,11 +25,11 @@ public class AppMainManager : MonoBehaviour {
 	}
 	/// <summary>
 	/// The first instance survives scene loads and opens button input; any later copy destroys
-	/// itself.
+	/// itself. Instance may already point here when it was read before this Awake.
 	/// </summary>
 	public void Awake()
 	{
-		if (myInstance == null) 
+		if (myInstance == null || myInstance == this)
 		{
 			myInstance = this;
 			

@@ -63,7 +63,7 @@ public class AudioManager : MonoBehaviour {
 	{
 		if (null != IE_coroutine) 
 		{
-			StopCoroutine("IE_EffectStopAudio");
+			StopCoroutine(IE_coroutine);
 			IE_coroutine = null;
 		}
 		// Forced, so exempt slots are destroyed as well.

@@ -208,18 +208,18 @@ public class BassStage : BassStageVariable {
 	}
 
 	public void WaitTimeEvent(string AnimeType, float WaitTime) {
-		// Only one wait is held: a second call before the first ends overwrites the event name and
-		// time, and both coroutines then fire the newer event.
+		// Each wait keeps the event name and time it was started with, so waits may overlap.
 		mNextEvent = AnimeType;
 		mWaitTime = WaitTime;
 		StartCoroutine("IE_WaitTimeEvent");
 	}
 	private IEnumerator IE_WaitTimeEvent() {
+		string NextEvent = mNextEvent;
 		yield return new WaitForSeconds(mWaitTime);
-		Bass_GameAnimationEnd(mNextEvent);
-		// Cleared after the handler runs, so a new WaitTimeEvent from inside the handler is wiped.
+		// Cleared before the handler runs, so a WaitTimeEvent started from inside the handler stays.
 		mWaitTime = 0f;
 		mNextEvent = string.Empty;
+		Bass_GameAnimationEnd(NextEvent);
 	}
 
 	public void StopMove() {

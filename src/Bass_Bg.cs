@@ -57,13 +57,12 @@ public class Bass_Bg : MonoBehaviour
 	/// </summary>
 	public void _Bass_ObjectActive(bool Active = true, int Index = -1)
 	{
-	    // Index -1 means every object; the loop does no null check, so it fails once any slot has
-	    // been destroyed.
+	    // Index -1 means every object; slots emptied by ObjectDestroy are skipped.
 	    if(Index == -1)
 		{
 			foreach(GameObject item in goObject)
 			{
-				item.SetActive(Active);
+				if(null != item) item.SetActive(Active);
 			}
 		}
 		else

@@ -95,7 +95,7 @@ public class Bg5_Breaker : MonoBehaviour {
 					GC.C_BassStage.bl_bg5_BreakerPower = true;
 					GC.C_BassStage.blFloor2Move = true;
 
-					blBreakerOperationFlg = true;
+					blBreakerOperationFlg = false;
 
 				//ヒューズ未設置
 				} else {

@@ -50,9 +50,8 @@ public class Bg8_Door : MonoBehaviour {
 				goLockeBer[ i ].transform.localPosition = LockeBerSetPos[ i ] ;
 			//ロック出てない
 			} else {
-				// Locks not yet unlocked are shown at their scene-authored position. Start later
-				// moves them to their target.
-				goLockeBer[ i ].SetActive(true);
+				// Locks not yet unlocked stay hidden; DoorUnLockAnime shows each one as it slides out.
+				goLockeBer[ i ].SetActive(false);
 			}
 		}
 	}

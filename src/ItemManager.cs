@@ -115,8 +115,8 @@ public class ItemManager : MonoBehaviour {
 	/// <param name="Icon_Index">アイコン番号情報</param>
 	/// <param name="Item_Index">アイテム番号情報</param>
 	private void ItemSetting_ItemDellete( int Icon_Index, int Item_Index ){
-		// VariableDellete sets IconIndex to 999 but leaves boGetFlg set, so _ItemGetFlgReturn
-		// still reports the item as owned.
+		// VariableDellete sets IconIndex to 999 but leaves boGetFlg set: _ItemGetFlgReturn still
+		// reports the item as got, which keeps the stages from putting a used item back.
 		C_Item[Item_Index].VariableDellete();
 		Destroy( C_ItemIcon[Icon_Index].goIconObj );
 		C_ItemIcon[Icon_Index].goIconObj = null;
@@ -177,7 +177,8 @@ public class ItemManager : MonoBehaviour {
 	/// <param name="ItemName">Item name.</param>
 	public void _ItemDellete( string ItemName ){
 		int Item_Index = ConversionItemNameIndex(ItemName);
-		if( Item_Index == 999 ){ return; }
+		// Unknown, never held or already deleted: there is no icon to remove.
+		if( Item_Index == 999 || !C_Item[Item_Index].boGetFlg || C_Item[Item_Index].IconIndex == 999 ){ return; }
 		int Icon_Index = C_Item[Item_Index].IconIndex;
 		ItemSetting_ItemDellete( Icon_Index, Item_Index );
 	}
@@ -338,11 +339,12 @@ public class ItemManager : MonoBehaviour {
 	/// <param name="Item_Index">アイテムｉndex</param>
 	public void BaseIconItemZoomSeting(string ItemName, int Icon_Index = 999, int Item_Index = 999) {
 
-		// An empty name means the indices passed in are used. An unknown name gives index 999,
-		// which would go out of range here.
+		// An empty name means the indices passed in are used. An unknown name or an item not held
+		// opens nothing.
 		if( string.Empty != ItemName ){
 			Item_Index = ConversionItemNameIndex( ItemName );
-			Icon_Index = C_Item[Item_Index].IconIndex;
+			Icon_Index = Item_Index == 999 || !C_Item[Item_Index].boGetFlg ? 999 : C_Item[Item_Index].IconIndex;
+			if( Icon_Index == 999 ){ return; }
 		}
 
 		///ズームログがすでにした出現している場合があるので、

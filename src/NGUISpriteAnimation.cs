@@ -78,11 +78,11 @@ public class NGUISpriteAnimation : UISpriteAnimation
     public void _AnimationStart(string NamePrefix = "",bool InitAnimationFlg = true) 
     {
         //リストの再構築
-        if(NamePrefix.Length != 0) { RebuildSpriteList();}
+        if(NamePrefix.Length != 0) { mPrefix = NamePrefix; RebuildSpriteList();}
         //スプライト画像の初期化
         if (InitAnimationFlg) { Reset();}
-        // RebuildSpriteList runs for any non-empty NamePrefix; the prefix text itself is not
-        // passed on.
+        // A start also cancels an end that _AnimationEnd(false) left pending.
+        mAnimationEndFlg = false;
         mAnimationPlay = true;
     }
 

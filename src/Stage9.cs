@@ -224,9 +224,7 @@ public class Stage9 : BassStage
                 break;
 
             case "st00_Key":
-                // This uses talk "st9_04" even though the item table gives "st9_05" for the key;
-                // the assembly path calls "st9_05" itself.
-                GC.C_TalkingManager.TalkingStart("st9_04", true);
+                GC.C_TalkingManager.TalkingStart("st9_05", true);
                 GC.C_ItemManager.BaseZoomStart(
                     ResPas: "GameMain/ItemZoom/ItemZoom_st00_Key",
                     depth: 100,

@@ -30,14 +30,14 @@ namespace MyLibrary
         /// <param name="csvText">Csv text.</param>
         static string[,] SplitCsvGrid(string csvText)
         {
-            // 改行で分割
-            string[] lines = csvText.Split("\n"[0]);
+            // 改行で分割 (末尾の改行は除き、CRLFもLFと同じに扱う)
+            string[] lines = csvText.TrimEnd('\r', '\n').Replace("\r\n", "\n").Split("\n"[0]);
 
             // 列数を取得
             int tableSize = 0;
-            // Only the second line is measured, and then the loop breaks. Its field count decides
-            // the width for every row. With fewer than two lines, tableSize stays 0.
-            for (int i = 1; i < lines.Length; i++)
+            // Only the first line is measured, and then the loop breaks. Its field count decides
+            // the width for every row.
+            for (int i = 0; i < lines.Length; i++)
             {
                 string[] row = SplitCsvLine(lines[i]);
                 tableSize = Mathf.Max(tableSize, row.Length);
@@ -45,16 +45,16 @@ namespace MyLibrary
             }
 
             // ２次元配列に変換
-            string[,] grid = new string[lines.Length - 1, tableSize - 1];
+            string[,] grid = new string[lines.Length, tableSize];
 
-            for (int y = 0; y < lines.Length - 1; y++)
+            for (int y = 0; y < lines.Length; y++)
             {
 
                 string[] row = SplitCsvLine(lines[y]);
 
 
-                // A row with more fields than the second line would index past the grid and throw.
-                for (int x = 0; x < row.Length - 1; x++)
+                // A row with more fields than the first line would index past the grid and throw.
+                for (int x = 0; x < row.Length; x++)
                 {
 
                     grid[y, x] = row[x];

@@ -239,9 +239,7 @@ namespace MyLibrary
         // 回転の設定
         public static void _setLocalRotate(ref GameObject goObj, Vector3 v3Rotate)
         {
-            // This sets the world rotation, not the local one, even though the method name says
-            // local.
-            goObj.transform.rotation = Quaternion.Euler(v3Rotate);
+            goObj.transform.localRotation = Quaternion.Euler(v3Rotate);
         }
 
     }

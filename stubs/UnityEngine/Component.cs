@@ -90,5 +90,7 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.methodName == methodName); }
+
+		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.routine == routine); }
 	}
 }

@@ -32,8 +32,13 @@ public class Stage5Tests
 			"Button_Right", "Button_Right", "Stairs_Down2", 0.5f, "Stairs_Down", 0.5f);
 		Assert.True(Dark());
 		Play.Steps("IconItem_st05_Light2", "Button_Right", "Switch", "TapButton", "Button_Left",
-			"st5_bg10_net", "st5_bg10_key", "ItemZoom_st00_Key", "Stairs_Up", 0.5f, "Button_Right", "Button_Right",
-			"IconItem_st00_Key", "Door", 0.5f, "TapButton", 2.5f);
+			"st5_bg10_net", "st5_bg10_key", "ItemZoom_st00_Key", "Stairs_Up", 0.5f, "Button_Right", "Button_Right");
+		// 鍵のロックは開けた分だけ出る
+		Assert.Null(GameObject.Find("Door/Lock1"));
+		Play.Steps("IconItem_st00_Key", "Door", 0.5f);
+		Assert.NotNull(GameObject.Find("Door/Lock1"));
+		Assert.Null(GameObject.Find("Door/Lock2"));
+		Play.Steps("TapButton", 2.5f);
 		Assert.True(Play.Heard("switch") && Play.Heard("unlock2"));
 		Assert.Equal("Scene_StageClear", Engine.loadedScene);
 		Assert.Equal("1111110000", PlayerPrefs.GetString("StageData"));

@@ -29,7 +29,36 @@ public class StageFrameworkTests
 		Assert.False(GC.C_ItemManager.blPlayZoomFlg);
 		Assert.False(GC.C_ItemManager._ItemSelectFlgReturn("st04_Alcohol"));
 		Assert.False(GC.C_ItemManager.BaseItemGet("nothing"));
+
+		// 使ったアイテムをもう一度消しても、持っていないアイテムや知らない名前を拡大しても何も起きない
+		GC.C_ItemManager._ItemDellete("st04_Alcohol");
+		GC.C_ItemManager._ItemDellete("st04_Alcohol");
+		GC.C_ItemManager.BaseIconItemZoomSeting("st04_Alcohol");
+		GC.C_ItemManager.BaseIconItemZoomSeting("nothing");
+		Assert.False(GC.C_ItemManager.blPlayZoomFlg);
+		Assert.NotNull(GameObject.Find("IconItem_st04_Match(Clone)"));
 		Play.NoErrors();
+	}
+
+	[Fact]
+	public void ATimedEventStartedByAnotherTimedEventsHandlerStillFires()
+	{
+		Play.StartStage(2);
+		Play.Wait(2.9f);
+		GC.C_BassStage.WaitTimeEvent("MiniGameOver", 0.1f);
+		Play.Wait(3f);
+		// 扉の音の後に追いかけてくるブギーに捕まる
+		Assert.NotNull(GameObject.Find("GameOverBg(Clone)"));
+	}
+
+	[Fact]
+	public void TalkScriptsReadWithLineFeedsAndWithoutAFinalNewline()
+	{
+		string[,] grid = MyLibrary.MyCSVLoad.CSVLoad(new TextAsset("SEARCH,SERIF\nst1_01,st1_01\n"));
+		Assert.Equal(new[] { 2, 2 }, new[] { grid.GetLength(0), grid.GetLength(1) });
+		Assert.Equal("st1_01", grid[1, 1]);
+		grid = MyLibrary.MyCSVLoad.CSVLoad(new TextAsset("SEARCH,SERIF"));
+		Assert.Equal("SERIF", grid[0, 1]);
 	}
 
 	[Fact]
