@@ -226,8 +226,9 @@ public class AudioManager : MonoBehaviour {
 		{
 			// Names are unique per pool: a second SetData for a loaded name leaves the existing
 			// slot, volume and loop untouched.
-			if (LoadName != AudioName [i]) {continue;}
-			return;
+			if (LoadName == AudioName [i]) {
+				return;
+			}
 			
 		}
 
@@ -328,13 +329,13 @@ public class AudioManager : MonoBehaviour {
 	}
 
 	private IEnumerator IE_coroutine;
-	IEnumerator IE_EffectStopAudio(int IndexCount, AudioSource[] AudioSourceType , float StopTime)
+	IEnumerator IE_EffectStopAudio(int SourceIndex, AudioSource[] AudioSourceType , float StopTime)
 	{
 		float fStopTime = StopTime;
 		
 		// Linear fade from the volume at start: with StopTime 2 and volume 0.8, after 0.5 s the
 		// volume is 1.5 * 0.8 / 2 = 0.6.
-		float fVol = AudioSourceType [IndexCount].volume;
+		float fVol = AudioSourceType [SourceIndex].volume;
 
 		do
 		{
@@ -345,19 +346,19 @@ public class AudioManager : MonoBehaviour {
 			}
 			
 			// Ends early if the source was stopped or removed.
-			if (null == AudioSourceType [IndexCount] ||
-				AudioSourceType [IndexCount].isPlaying == false) {
+			if (null == AudioSourceType [SourceIndex] ||
+				AudioSourceType [SourceIndex].isPlaying == false) {
 				break;
 			}
-			AudioSourceType[IndexCount].volume = fStopTime * fVol / StopTime;
+			AudioSourceType[SourceIndex].volume = fStopTime * fVol / StopTime;
 			
 			// One volume step per frame.
 			yield return 0;
 			
 		} while(fStopTime != 0);
 		//無音時間を使わない場合はここでStopを行う
-		if (null != AudioSourceType [IndexCount]) {
-			AudioSourceType [IndexCount].Stop ();
+		if (null != AudioSourceType [SourceIndex]) {
+			AudioSourceType [SourceIndex].Stop ();
 		}
 
 		IE_coroutine = null;

@@ -176,7 +176,7 @@ public class BassStage : BassStageVariable {
 		switch (ItemName) {
 			case "st00_Diary":
 				GC.C_TalkingManager.TalkingStart("st0_20", true);
-				GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st00_Diary", 100, "Bass_Item_DiaryGet");
+				GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st00_Diary", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Bass_Item_DiaryGet");
 				break;
 		}
 
@@ -313,7 +313,7 @@ public class BassStage : BassStageVariable {
 		Destroy(C_InstObj_View.goBgObj);
 		C_InstObj_View.goBgObj = null;
 		ViewSwitchUpdate();
-		GC.C_ItemManager.BaseZoomStart("GameMain/Common/st00_Zoom_bg1_Door", 50);
+		GC.C_ItemManager.BaseZoomStart("GameMain/Common/st00_Zoom_bg1_Door", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
 		Resources.UnloadUnusedAssets();
 	}
 
@@ -347,7 +347,7 @@ public class BassStage : BassStageVariable {
 		Destroy(C_InstObj_View.goBgObj);
 		C_InstObj_View.goBgObj = null;
 		ViewSwitchUpdate();
-		GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg5_Desk", 50);
+		GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg5_Desk", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
 		Resources.UnloadUnusedAssets();
 	}
 
@@ -357,7 +357,7 @@ public class BassStage : BassStageVariable {
 				Destroy(C_InstObj_View.goBgObj);
 				C_InstObj_View.goBgObj = null;
 				ViewSwitchUpdate();
-				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg5_Desk", 50);
+				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg5_Desk", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
 				Resources.UnloadUnusedAssets();
 				break;
 
@@ -380,7 +380,7 @@ public class BassStage : BassStageVariable {
 	public void Bass_bg5_ZoomBreaker(string Type) {
 		switch (Type) {
 			case "Zoom":
-				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_Bg5_Breaker", 50);
+				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_Bg5_Breaker", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
 				break;
 		}
 
@@ -406,7 +406,7 @@ public class BassStage : BassStageVariable {
 				Destroy(C_InstObj_View.goBgObj);
 				C_InstObj_View.goBgObj = null;
 				ViewSwitchUpdate();
-				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg6_Haisuikou", 50);
+				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg6_Haisuikou", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
 				Resources.UnloadUnusedAssets();
 				break;
 
@@ -427,7 +427,7 @@ public class BassStage : BassStageVariable {
 				Destroy(C_InstObj_View.goBgObj);
 				C_InstObj_View.goBgObj = null;
 				ViewSwitchUpdate();
-				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg6_Mirror", 50);
+				GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg6_Mirror", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
 				GC.C_AudioManager._SE_Play("mirror");
 				Resources.UnloadUnusedAssets();
 				break;
@@ -463,7 +463,7 @@ public class BassStage : BassStageVariable {
 				// The black fade covers the change; its end event "DakutoMove" does nothing here
 				// but still reaches the stage hook.
 				InstanceBlackEffectStart("DakutoMove", 0.6f, 1, 0);
-				GC.C_ItemManager.BaseZoomStart("GameMain/Common/bg10_Zoom_Duct", 50);
+				GC.C_ItemManager.BaseZoomStart("GameMain/Common/bg10_Zoom_Duct", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
 				// From stage 8 on, entering the duct plays the voice picked when the basement view
 				// loaded.
 				if (8 <= GC.C_BassGameManager.IntNowStageNo) {

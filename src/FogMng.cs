@@ -104,8 +104,7 @@ public class FogMng : MonoBehaviour
 	void creatNewSpeed()
 	{
 		// Integer overload, so the duration is a whole 10 to 14 seconds.
-		float X = UnityEngine.Random.Range(10, 15);
-		Twp.duration = X;
+		Twp.duration = UnityEngine.Random.Range(10, 15);
 	}
 	
 	/// <summary>

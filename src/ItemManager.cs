@@ -231,26 +231,26 @@ public class ItemManager : MonoBehaviour {
 	/// </summary>
 	private void AwakeItemIconSelectBgInstantiate() {
 		// Runs in Start, so the icon slots do not exist until after every Awake has run.
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < ITEM_ICON_COUNT_MAX; i++) {
 			C_ItemIcon[i] = new ClassItemIconSetting();
 		}
 
 		//アイテムアイコンを表示する場所を設定 4
-		Vector3[] ResPas = new Vector3[4] { new Vector3(-254f, 4f, 0), new Vector3(-143, 4, 0), new Vector3(-32, 4, 0), new Vector3(78, 4, 0) };
+		Vector3[] IconPositions = new Vector3[ITEM_ICON_COUNT_MAX] { new Vector3(-254f, 4f, 0), new Vector3(-143, 4, 0), new Vector3(-32, 4, 0), new Vector3(78, 4, 0) };
 
 		//4ブズを決められた場所に生成
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < ITEM_ICON_COUNT_MAX; i++) {
 			//アイコン生成
 			C_ItemIcon[i].goSelectObj 
 				= MyLibrary.MyMethod._ObjectInstanceStartRetrun("GameMain/UI/Pf_IconSelectBg",
 				                                           GC.C_BassGameManager.TfBasePanel6_HedFoot.FindChild("Header"),
 				                                           Vector3.one,
-				                                           ResPas[i]);
+				                                           IconPositions[i]);
 
 			//アイテム取得済みとして生成されたアイコンのアイテム
 			C_ItemIcon[i].SelectSetActive( false );
 			//アイテムの初期位置を、各アイコンに代入(配置時に)
-			C_ItemIcon[i].v3IconPosition = ResPas[i];
+			C_ItemIcon[i].v3IconPosition = IconPositions[i];
 		}
 	}
 
@@ -352,7 +352,7 @@ public class ItemManager : MonoBehaviour {
 		if( null != uisZmBg ){
 			// Closes open zoom levels while the overlay sits at depth 100 or above, so a new item
 			// zoom does not cover an older one. Stops when none are left.
-			while( 100 <= uisZmBg.depth ) {
+			while( MyDataType.ITEM_ICON_ZOOM_DEPTH <= uisZmBg.depth ) {
 				if(ZoomCount != 0) {
 					BaseZoomEnd();
 					if( 0 >= ZoomCount ) {
@@ -376,10 +376,10 @@ public class ItemManager : MonoBehaviour {
 
 		if( C_Item[Item_Index].boChoiceFlg ) {
 			// The item was just selected above, so this branch is the one normally taken.
-			BaseZoomStart(  C_Item[Item_Index].stZoomRePas, 100, string.Empty, string.Empty );
+			BaseZoomStart(  C_Item[Item_Index].stZoomRePas, MyDataType.ITEM_ICON_ZOOM_DEPTH, string.Empty, string.Empty );
 		} else {
 			//演出を見せたいわけじゃないが、アイテムがなかった場合は、
-			BaseZoomStart(  C_Item[Item_Index].stZoomRePas, 100, "baseItemGet", C_Item[Item_Index].ItemName );
+			BaseZoomStart(  C_Item[Item_Index].stZoomRePas, MyDataType.ITEM_ICON_ZOOM_DEPTH, "baseItemGet", C_Item[Item_Index].ItemName );
 		}
 	}
 
@@ -411,7 +411,7 @@ public class ItemManager : MonoBehaviour {
 			if(depth == uisZmBg.depth ){
 				BaseZoomEnd();
 			} else {
-				if( uisZmBg.depth == 100 && depth > uisZmBg.depth) {
+				if( uisZmBg.depth == MyDataType.ITEM_ICON_ZOOM_DEPTH && depth > uisZmBg.depth) {
 					LiZmObj[LiZmObj.Count-1].SetActive( false );
 				}
 			}
@@ -454,7 +454,7 @@ public class ItemManager : MonoBehaviour {
     public void BaseZoomEnd(string Mode = "Solo") {
 
         // An overlay at 100 means an item zoom, so the zoomed items are unselected.
-        if (uisZmBg.depth == 100) {
+        if (uisZmBg.depth == MyDataType.ITEM_ICON_ZOOM_DEPTH) {
             for (int i = 0; i < ITEM_COUNT_MAX; i++) {
                 if (C_Item[i].boZoomFlg) {
                     ItemSetting_ItemSelect(C_Item[i].IconIndex, i, false);

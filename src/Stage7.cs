@@ -218,7 +218,7 @@ public class Stage7 : BassStage
 					// removed, and at 6 (she fades out) she is destroyed, input is locked and the
 					// DaktFuta button is disabled.
 					if( mintEventCount == 5 ){StartCoroutine("IE_DaktFutaHazusu");}
-					else if( mintEventCount == 6 ){mintEventCount = 7; BtnActController.MsButtonFlg = false; GC.C_BassGameManager.boTalkFlg = true; Object.Destroy( C_InstObj_Stage.gobg10_nurse );  C_InstObj_Stage.gobg10_nurse = null;((GameButtonManager)(C_InstObj_View.goBgObj.transform.FindChild("DaktFuta")).GetComponent<GameButtonManager>()).DoNotUseflags = true;}
+					else if( mintEventCount == 6 ){mintEventCount = 7; BtnActController.MsButtonFlg = false; GC.C_BassGameManager.boTalkFlg = true; Object.Destroy( C_InstObj_Stage.gobg10_nurse );  C_InstObj_Stage.gobg10_nurse = null;C_InstObj_View.goBgObj.transform.FindChild("DaktFuta").GetComponent<GameButtonManager>().DoNotUseflags = true;}
 					break;							
 				// The duct sequence runs through animation-end events: the move ends, a black fade
 				// starts, the view jumps to floor 0, view 1, a second fade follows, and the unlock

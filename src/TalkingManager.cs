@@ -488,7 +488,7 @@ public class TalkingManager : MonoBehaviour
         WindowFrameView(true);
         CharaFaceView(true);
         FastCharaStandView = false;
-        ViewText(stLoadText[intLineIndex, CSV_INDEX_SERIF]); ;
+        ViewText(stLoadText[intLineIndex, CSV_INDEX_SERIF]);
         CharaFacetChange(stLoadText[intLineIndex, CSV_INDEX_FACE]);
         WindowFrameTapblock(true);
     }

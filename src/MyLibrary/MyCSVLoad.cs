@@ -9,10 +9,6 @@ namespace MyLibrary
     public class MyCSVLoad : MonoBehaviour
     {
         /// <summary>
-        /// This field is not read anywhere in this class.
-        /// </summary>
-        static System.Func<Match, string> fu;
-        /// <summary>
         /// TextAssetのCSVを解析して2次元配列で返します
         /// </summary>
         public static string[,] CSVLoad(TextAsset CsvText, bool DebugFlg = false)
