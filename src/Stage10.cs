@@ -206,19 +206,19 @@ public class Stage10 : BassStage
             temp[a] = new ClassItemSetting();
         }
 
-        int num = 0;
+        int count = 0;
 
-        Set_ClassItemSetting_Data(ref temp[num++],"st10_Mesu",                   "GameMain/ItemZoom/ItemZoom_st10_Mesu",
+        Set_ClassItemSetting_Data(ref temp[count++],"st10_Mesu",                   "GameMain/ItemZoom/ItemZoom_st10_Mesu",
                                                                                 "GameMain/ItemIcon/IconItem_st10_Mesu", "st10_03");
 
-        Set_ClassItemSetting_Data(ref temp[num++], "st10_Lighter",              "GameMain/ItemZoom/ItemZoom_st10_Lighter",
+        Set_ClassItemSetting_Data(ref temp[count++], "st10_Lighter",              "GameMain/ItemZoom/ItemZoom_st10_Lighter",
                                                                                 "GameMain/ItemIcon/IconItem_st10_Lighter", "st10_04");
 
-        Set_ClassItemSetting_Data(ref temp[num++], "st10_Oil",                  "GameMain/ItemZoom/ItemZoom_st10_Oil",
+        Set_ClassItemSetting_Data(ref temp[count++], "st10_Oil",                  "GameMain/ItemZoom/ItemZoom_st10_Oil",
                                                                                 "GameMain/ItemIcon/IconItem_st10_Oil", "st10_02");
-        Set_ClassItemSetting_Data(ref temp[num++], "st10_Diary",                "GameMain/ItemZoom/ItemZoom_st10_Diary",
+        Set_ClassItemSetting_Data(ref temp[count++], "st10_Diary",                "GameMain/ItemZoom/ItemZoom_st10_Diary",
                                                                                  "GameMain/ItemIcon/IconItem_st10_Diary", "st10_20");
-        Set_ClassItemSetting_Data(ref temp[num++], "st00_Key",                  "GameMain/ItemZoom/ItemZoom_st00_Key",
+        Set_ClassItemSetting_Data(ref temp[count++], "st00_Key",                  "GameMain/ItemZoom/ItemZoom_st00_Key",
                                                                                  "GameMain/ItemIcon/IconItem_st00_Key", "st10_09");
 
         GC.C_ItemManager.SetItemClass(temp);

@@ -85,14 +85,9 @@ public class Stage9 : BassStage
 
         ClassItemSetting[] L_ClassItemSetting = new ClassItemSetting[GC.C_ItemManager.ITEM_COUNT_MAX];
 
+        for (int i = 0; i < GC.C_ItemManager.ITEM_COUNT_MAX; i++)
         {
-            int i = 0;
-            while (i < GC.C_ItemManager.ITEM_COUNT_MAX)
-            {
-                L_ClassItemSetting[i] = new ClassItemSetting();
-
-                i++;
-            }
+            L_ClassItemSetting[i] = new ClassItemSetting();
         }
 
         {
@@ -153,7 +148,7 @@ public class Stage9 : BassStage
                     depth: 100,
                     functionName: "Item_ItemGet_KeyBlock",
                     strArgument: ItemName);
-                (GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>())
+                GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>()
                     .KeyViewSelect(0);
                 break;
             case "st09_Keyblock_2":
@@ -163,7 +158,7 @@ public class Stage9 : BassStage
                     depth: 100,
                     functionName: "Item_ItemGet_KeyBlock",
                     strArgument: ItemName);
-                (GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>())
+                GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>()
                     .KeyViewSelect(1);
                 break;
             case "st09_Keyblock_3":
@@ -173,7 +168,7 @@ public class Stage9 : BassStage
                     depth: 100,
                     functionName: "Item_ItemGet_KeyBlock",
                     strArgument: ItemName);
-                (GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>())
+                GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>()
                     .KeyViewSelect(2);
                 break;
             case "st09_Keyblock_4":
@@ -183,7 +178,7 @@ public class Stage9 : BassStage
                     depth: 100,
                     functionName: "Item_ItemGet_KeyBlock",
                     strArgument: ItemName);
-                (GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>())
+                GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>()
                     .KeyViewSelect(3);
                 break;
             case "st09_Keyblock_5":
@@ -193,7 +188,7 @@ public class Stage9 : BassStage
                     depth: 100,
                     functionName: "Item_ItemGet_KeyBlock",
                     strArgument: ItemName);
-                (GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>())
+                GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>()
                     .KeyViewSelect(4);
                 break;
 
@@ -312,8 +307,8 @@ public class Stage9 : BassStage
                 break;
         }
 
-        (GC.C_BassGameManager.TfBasePanel6_HedFoot
-            .FindChild("Header/IconItem_st09_Keyblock(Clone)").GetComponent<st9_KeyBlock>())
+        GC.C_BassGameManager.TfBasePanel6_HedFoot
+            .FindChild("Header/IconItem_st09_Keyblock(Clone)").GetComponent<st9_KeyBlock>()
             .KeyView();
     }
 
@@ -332,11 +327,11 @@ public class Stage9 : BassStage
                 {
                     bl_st9_BinFutaOpen = true;
                     GC.C_AudioManager._SE_Play("bin");
-                    (GC.C_BassGameManager.TfBasePanel6_HedFoot
-                        .FindChild("Header/IconItem_st09_Bin1(Clone)").GetComponent<UISprite>())
+                    GC.C_BassGameManager.TfBasePanel6_HedFoot
+                        .FindChild("Header/IconItem_st09_Bin1(Clone)").GetComponent<UISprite>()
                         .spriteName = "stg09_itemicon_bin2";
-                    (GC.C_BassGameManager.TfBasePanel3_Zm
-                        .FindChild("ItemZoom_st09_BinS(Clone)").GetComponent<st9_Bin>())
+                    GC.C_BassGameManager.TfBasePanel3_Zm
+                        .FindChild("ItemZoom_st09_BinS(Clone)").GetComponent<st9_Bin>()
                         .FutaActive();
 
                 }else if(bl_st9_BinFutaOpen == true)

@@ -15,14 +15,14 @@ public class bg12 : Bass_Bg {
 		int i = 0;
 		// Each valve has two objects, 2k and 2k+1, both rotated by position k, at -45 degrees per
 		// step; e.g. position 3 gives -135.
-		goObject[j++].transform.localRotation = UnityEngine.Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i] * -45);
-		goObject[j++].transform.localRotation = UnityEngine.Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i++] * -45);
-		goObject[j++].transform.localRotation = UnityEngine.Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i] * -45);
-		goObject[j++].transform.localRotation = UnityEngine.Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i++] * -45);
-		goObject[j++].transform.localRotation = UnityEngine.Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i] * -45);
-		goObject[j++].transform.localRotation = UnityEngine.Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i++] * -45);
-		goObject[j++].transform.localRotation = UnityEngine.Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i] * -45);
-		goObject[j  ].transform.localRotation = UnityEngine.Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i] * -45);
+		goObject[j++].transform.localRotation = Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i] * -45);
+		goObject[j++].transform.localRotation = Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i++] * -45);
+		goObject[j++].transform.localRotation = Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i] * -45);
+		goObject[j++].transform.localRotation = Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i++] * -45);
+		goObject[j++].transform.localRotation = Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i] * -45);
+		goObject[j++].transform.localRotation = Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i++] * -45);
+		goObject[j++].transform.localRotation = Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i] * -45);
+		goObject[j  ].transform.localRotation = Quaternion.Euler(0.0f, 0.0f, GC.C_BassStage.st7_valvePosA[i] * -45);
 	}
 
 	
@@ -151,7 +151,7 @@ public class bg12 : Bass_Bg {
 			// Input and footer stay locked from "Start" until this step restores them, unless the
 			// solved animation takes over.
 			iTween.Stop(gameObject);
-			if(System.Linq.Enumerable.SequenceEqual(GC.C_BassStage.st7_valvePosA, PosZ))
+			if(GC.C_BassStage.st7_valvePosA.SequenceEqual(PosZ))
 			{
 				GC.C_BassStage.Bass_GameAnimationEnd("bg12_SteamAnime");
 			}
