@@ -62,7 +62,7 @@ public class AppButtonManager : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// 各プロパティがあるスクリプトを認識して、それぞれに送る셋트です
+	/// 各プロパティがあるスクリプトを認識して、それぞれに送るセットです
 	/// </summary>
 	IEnumerator waitForBtnAction()
 	{

@@ -6,9 +6,6 @@ public class EndingMng : MonoBehaviour
 {
     public Transform ParTrf;
 
-    public EndingMng (){
-    }
-
     /// <summary>
     /// Releases all audio when this screen is destroyed.
     /// </summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using MyLibrary;
 
 public class Stage0 : BassStage 
 {
@@ -87,12 +88,12 @@ public class Stage0 : BassStage
 		switch(ItemName)
 		{
 			case "st02_Nawa":
-				// The second argument is 50 for the rope and 100 for the curtain; on pickup each
+				// The rope zooms at the stage depth and the curtain at the item depth; on pickup each
 				// callback goes to Item_ItemGet.
-				GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st02_Nawa",50,"Item_ItemGet",ItemName);
+				GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st02_Nawa",MyDataType.STAGE_OBJ_ZOOM_DEPTH,"Item_ItemGet",ItemName);
 				break;
 			case "st02_Curtain":
-				GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st02_Curtain",100,"Item_ItemGet",ItemName);
+				GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st02_Curtain",MyDataType.ITEM_ICON_ZOOM_DEPTH,"Item_ItemGet",ItemName);
 				break;
 		}
 	}

@@ -245,23 +245,23 @@ public class Stage10 : BassStage
         {
             case "st10_Mesu":
                 GC.C_TalkingManager.TalkingStart("st10_03", true);
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st10_Mesu", 100, "Item_ItemGet", ItemName);
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st10_Mesu", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
                 break;
             case "st10_Lighter":
                 GC.C_TalkingManager.TalkingStart("st10_04", true);
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st10_Lighter", 100, "Item_ItemGet", ItemName);
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st10_Lighter", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
                 break;
             case "st10_Oil":
                 GC.C_TalkingManager.TalkingStart("st10_02", true);
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st10_Oil", 100, "Item_ItemGet", ItemName);
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st10_Oil", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
                 break;
             case "st10_Diary":
                 GC.C_TalkingManager.TalkingStart("st10_20", true);
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st10_Diary", 100, "Item_ItemGet", ItemName);
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st10_Diary", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
                 break;
             case "st00_Key":
                 GC.C_TalkingManager.TalkingStart("st10_09", true);
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st00_Key", 100, "Item_ItemGet", ItemName);
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st00_Key", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
                 break;
         }
     }
@@ -545,14 +545,14 @@ public class Stage10 : BassStage
                 //	ゲットフラグをオンにしとく
                 Item_ItemGet("st10_Oil");
                 GC.C_TalkingManager.TalkingStart("st10_02", true);
-				GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st10_Oil", 100, "FooterButtonClick", "Center");
+				GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st10_Oil", MyDataType.ITEM_ICON_ZOOM_DEPTH, "FooterButtonClick", "Center");
 				break;
 			case "Ev_03":
-                GC.C_ItemManager.BaseZoomStart("GameMain/Stage10/st10_bg6_Zoom_mirror_Nurse", 50);
+                GC.C_ItemManager.BaseZoomStart("GameMain/Stage10/st10_bg6_Zoom_mirror_Nurse", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
 				GC.C_TalkingManager.TalkingStart("st10_06_1", false);
 				break;
 			case "Ev_04":
-                GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg6_Mirror", 50);
+                GC.C_ItemManager.BaseZoomStart("GameMain/Common/Zoom_View_Bg6_Mirror", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
 				GC.C_TalkingManager.TalkingStart("st10_06_2", false);
 				break;
             case "Ev_05":
@@ -760,7 +760,7 @@ public class Stage10 : BassStage
 				break;
 			case "Mirror":
                 GC.C_AudioManager._SE_Play("kabe");
-				GC.C_ItemManager.BaseZoomStart("GameMain/Stage10/st10_bg6_Zoom_mirror_Key", 50);
+				GC.C_ItemManager.BaseZoomStart("GameMain/Stage10/st10_bg6_Zoom_mirror_Key", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
 				GC.C_TalkingManager.TalkingStart("st10_08", true);
 				GC.C_BaseViewManager._Footer_Change_Ultra("ZoomIn", "", "");
 				break;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using MyLibrary;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -98,19 +99,19 @@ public class Stage2 : BassStage
         switch (ItemName)
         {
             // Each case pairs a talk key with the zoom path registered in Item_StartSetClass;
-            // "Item_ItemGet" is the callback name run when the zoom is confirmed, and 100 is the
-            // zoom Z position.
+            // "Item_ItemGet" is the callback name run when the zoom is confirmed, and the item zoom
+            // depth is its Z position.
             case "st02_Nawa":
                     GC.C_TalkingManager.TalkingStart("st2_08", true);
-                    GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st02_Nawa", 100, "Item_ItemGet", ItemName); //拡大 OBJ読み込みパス/Z座標
+                    GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st02_Nawa", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName); //拡大 OBJ読み込みパス/Z座標
                 break;
             case "st02_Curtain":
                     GC.C_TalkingManager.TalkingStart("st2_06", true);
-                    GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st02_Curtain", 100, "Item_ItemGet", ItemName); //拡大 OBJ読み込みパス/Z座標
+                    GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st02_Curtain", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName); //拡大 OBJ読み込みパス/Z座標
                 break;
             case "st02_Sheet":
                     GC.C_TalkingManager.TalkingStart("st2_07", true);
-                    GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st02_Sheet", 100, "Item_ItemGet", ItemName); //拡大 OBJ読み込みパス/Z座標
+                    GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st02_Sheet", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName); //拡大 OBJ読み込みパス/Z座標
                 break;
         }
     }

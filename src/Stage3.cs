@@ -1,4 +1,5 @@
 using UnityEngine;
+using MyLibrary;
 
 public class Stage3 : BassStage
 {
@@ -140,7 +141,7 @@ public class Stage3 : BassStage
                 GC.C_TalkingManager.TalkingStart("st3_07", true);
                 // The zoom callback here is FooterButtonClick with "Center", not Item_ItemGet, so
                 // closing this zoom goes through the footer handler.
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st03_Hughes", 100, "FooterButtonClick", "Center");
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st03_Hughes", MyDataType.ITEM_ICON_ZOOM_DEPTH, "FooterButtonClick", "Center");
                 Resources.UnloadUnusedAssets();
 
                

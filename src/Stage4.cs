@@ -121,12 +121,12 @@ public class Stage4 : BassStage
         if (ItemName == "st04_Alcohol")
         {
             GC.C_TalkingManager.TalkingStart("st4_04", true);
-            GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st04_Alcohol", 100, "Item_ItemGet", ItemName);
+            GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st04_Alcohol", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
         }
         else if (ItemName == "st04_Match")
         {
             GC.C_TalkingManager.TalkingStart("st4_05", true);
-            GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st04_Match", 100, "Item_ItemGet", ItemName);
+            GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st04_Match", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
         }
     }
 

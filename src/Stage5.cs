@@ -133,28 +133,28 @@ public class Stage5 : BassStage
                 // first to keep two zoom screens from stacking.
                 GC.C_ItemManager.BaseZoomEnd("Solo");
                 GC.C_TalkingManager.TalkingStart("st5_04", true);
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st05_BatteryS", 100, "Item_ItemGet", ItemName);
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st05_BatteryS", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
                 GC.C_AudioManager._SE_Play("kati1");
                 break;
 
             case ("st05_Clock"):
                 GC.C_TalkingManager.TalkingStart("st5_03", true);
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st05_ClockS", 100, "Item_ItemGet", ItemName);
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st05_ClockS", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
                 break;
 
             case ("st05_Gum"):
                 GC.C_TalkingManager.TalkingStart("st5_05", true);
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st05_Gum", 100, "Item_ItemGet", ItemName);
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st05_Gum", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
                 break;
 
             case ("st05_Light1"):
                 GC.C_TalkingManager.TalkingStart("st5_02", true);
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st05_LightS", 100, "Item_ItemGet", ItemName);
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st05_LightS", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
                 break;
 
             case ("st00_Key"):
                 GC.C_TalkingManager.TalkingStart("st5_12", true);
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st00_Key", 100, "Item_ItemGet", ItemName);
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st00_Key", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName);
                 break;
         }
     }
@@ -200,7 +200,7 @@ public class Stage5 : BassStage
                 GC.C_TalkingManager.TalkingStart("st5_08", false);
                 // After the powered light is made, its zoom is reopened with no callback. Closing
                 // it therefore does not run Item_ItemGet again.
-                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st05_LightS", 100, "", "");
+                GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st05_LightS", MyDataType.ITEM_ICON_ZOOM_DEPTH, "", "");
                 break;
 
             case ("st00_Key"):

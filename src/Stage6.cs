@@ -1,4 +1,5 @@
 using UnityEngine;
+using MyLibrary;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -127,12 +128,12 @@ public class Stage6 : BassStage
 			// コインだったら
 			case "st06_Coin":
 				GC.C_TalkingManager.TalkingStart("st6_01" , true );
-				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st06_Coin" , 100 , "Item_ItemGet" , ItemName );
+				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st06_Coin" , MyDataType.ITEM_ICON_ZOOM_DEPTH , "Item_ItemGet" , ItemName );
 				break;
 			// キーだったら
 			case "st00_Key":
 				GC.C_TalkingManager.TalkingStart("st6_07" , true );
-				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st00_Key" , 100 , "Item_ItemGet" , ItemName );
+				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st00_Key" , MyDataType.ITEM_ICON_ZOOM_DEPTH , "Item_ItemGet" , ItemName );
 				break;
 		}
 	}
@@ -264,7 +265,7 @@ public class Stage6 : BassStage
 				if(bl_st6_KinkoLock)
 				{
 					GC.C_TalkingManager.TalkingStart("st6_05" , true );
-					GC.C_ItemManager.BaseZoomStart( "GameMain/Stage06/st6_bg5_Zoom_NumberLock"  , 100 );
+					GC.C_ItemManager.BaseZoomStart( "GameMain/Stage06/st6_bg5_Zoom_NumberLock"  , MyDataType.ITEM_ICON_ZOOM_DEPTH );
 				}
 				break;
 			case "hikidashi_Open":

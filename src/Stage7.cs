@@ -1,4 +1,5 @@
 using UnityEngine;
+using MyLibrary;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -151,12 +152,12 @@ public class Stage7 : BassStage
 			// 紙だったら
 			case "st07_Memo":
 				GC.C_TalkingManager.TalkingStart("st7_01" , true );
-				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st07_Memo" , 100 , "Item_ItemGet" , ItemName );
+				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st07_Memo" , MyDataType.ITEM_ICON_ZOOM_DEPTH , "Item_ItemGet" , ItemName );
 				break;
 			// キーだったら
 			case "st00_Key":
 				GC.C_TalkingManager.TalkingStart("st7_05" , true );
-				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st00_Key" , 100 , "Item_ItemGet" , ItemName );
+				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st00_Key" , MyDataType.ITEM_ICON_ZOOM_DEPTH , "Item_ItemGet" , ItemName );
 				break;
 
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using MyLibrary;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -180,13 +181,13 @@ public class Stage8 : BassStage
                     case "st07_Memo":
                         GC.C_TalkingManager.TalkingStart("st7_01", true);    //メモを手に入れた。
 			//===============================================
-				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st07_Memo", 100, "Item_ItemGet", ItemName );
+				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st07_Memo", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName );
 				break;
 			//===============================================
                     case "st00_Key":
                         GC.C_TalkingManager.TalkingStart("st7_05", true);    //使われた跡が見られる鍵。
 			//===============================================
-				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st00_Key", 100, "Item_ItemGet", ItemName );
+				GC.C_ItemManager.BaseZoomStart( "GameMain/ItemZoom/ItemZoom_st00_Key", MyDataType.ITEM_ICON_ZOOM_DEPTH, "Item_ItemGet", ItemName );
 				break;
 		}
 	}
@@ -258,7 +259,7 @@ public class Stage8 : BassStage
                             GC.C_TalkingManager.TalkingStart("st8_03", true);
                         }//ナースコール
 
-                        GC.C_ItemManager.BaseZoomStart("GameMain/Stage08/Zoom_st8_bg1_NurseCall", 50);
+                        GC.C_ItemManager.BaseZoomStart("GameMain/Stage08/Zoom_st8_bg1_NurseCall", MyDataType.STAGE_OBJ_ZOOM_DEPTH);
                     }
                     break;
                 case "Button_Yes":
@@ -370,7 +371,7 @@ public class Stage8 : BassStage
                 C_InstObj_View.goBgObj = null;
                 ViewSwitchUpdate();
                 //実際のイベントに入る　ベッドしたにいる
-				GC.C_ItemManager.BaseZoomStart( "GameMain/Stage08/st8_bg1_Zoom_bedUnde", 50 );
+				GC.C_ItemManager.BaseZoomStart( "GameMain/Stage08/st8_bg1_Zoom_bedUnde", MyDataType.STAGE_OBJ_ZOOM_DEPTH );
                 Resources.UnloadUnusedAssets();
 				BtnActController.MsButtonFlg = true;
                 StartCoroutine("IE_MoveBoogie"); 
@@ -386,7 +387,7 @@ public class Stage8 : BassStage
                 Destroy(C_InstObj_View.goBgObj);
                     C_InstObj_View.goBgObj = null;
                     ViewSwitchUpdate();
-				GC.C_ItemManager.BaseZoomStart( "GameMain/Stage08/st8_bg1_Zoom_bedUnde", 50 );
+				GC.C_ItemManager.BaseZoomStart( "GameMain/Stage08/st8_bg1_Zoom_bedUnde", MyDataType.STAGE_OBJ_ZOOM_DEPTH );
                 Resources.UnloadUnusedAssets();
                 GC.C_BaseViewManager._Footer_Change_Active(true);
 				BtnActController.MsButtonFlg = true;
@@ -617,7 +618,7 @@ public class Stage8 : BassStage
 					// 2Fからの移動はクリア
 					mintEventCount = 10;
 					
-					GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st00_Key", 100 , "Item_ItemGet", "st00_Key" );
+					GC.C_ItemManager.BaseZoomStart("GameMain/ItemZoom/ItemZoom_st00_Key", MyDataType.ITEM_ICON_ZOOM_DEPTH , "Item_ItemGet", "st00_Key" );
 				}
 				break;
 		}

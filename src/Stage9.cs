@@ -145,7 +145,7 @@ public class Stage9 : BassStage
                 GC.C_TalkingManager.TalkingStart("st9_02", true);
                 GC.C_ItemManager.BaseZoomStart(
                     ResPas: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                    depth: 100,
+                    depth: MyDataType.ITEM_ICON_ZOOM_DEPTH,
                     functionName: "Item_ItemGet_KeyBlock",
                     strArgument: ItemName);
                 GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>()
@@ -155,7 +155,7 @@ public class Stage9 : BassStage
                 GC.C_TalkingManager.TalkingStart("st9_02", true);
                 GC.C_ItemManager.BaseZoomStart(
                     ResPas: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                    depth: 100,
+                    depth: MyDataType.ITEM_ICON_ZOOM_DEPTH,
                     functionName: "Item_ItemGet_KeyBlock",
                     strArgument: ItemName);
                 GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>()
@@ -165,7 +165,7 @@ public class Stage9 : BassStage
                 GC.C_TalkingManager.TalkingStart("st9_02", true);
                 GC.C_ItemManager.BaseZoomStart(
                     ResPas: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                    depth: 100,
+                    depth: MyDataType.ITEM_ICON_ZOOM_DEPTH,
                     functionName: "Item_ItemGet_KeyBlock",
                     strArgument: ItemName);
                 GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>()
@@ -175,7 +175,7 @@ public class Stage9 : BassStage
                 GC.C_TalkingManager.TalkingStart("st9_02", true);
                 GC.C_ItemManager.BaseZoomStart(
                     ResPas: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                    depth: 100,
+                    depth: MyDataType.ITEM_ICON_ZOOM_DEPTH,
                     functionName: "Item_ItemGet_KeyBlock",
                     strArgument: ItemName);
                 GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>()
@@ -185,7 +185,7 @@ public class Stage9 : BassStage
                 GC.C_TalkingManager.TalkingStart("st9_02", true);
                 GC.C_ItemManager.BaseZoomStart(
                     ResPas: "GameMain/ItemZoom/ItemZoom_st09_KeyBlockS",
-                    depth: 100,
+                    depth: MyDataType.ITEM_ICON_ZOOM_DEPTH,
                     functionName: "Item_ItemGet_KeyBlock",
                     strArgument: ItemName);
                 GC.C_BassGameManager.TfBasePanel3_Zm.FindChild("ItemZoom_st09_KeyBlockS(Clone)").GetComponent<st9_KeyBlock>()
@@ -196,7 +196,7 @@ public class Stage9 : BassStage
                 GC.C_TalkingManager.TalkingStart("st9_03", true);
                 GC.C_ItemManager.BaseZoomStart(
                     ResPas: "GameMain/ItemZoom/ItemZoom_st09_BinS",
-                    depth: 100,
+                    depth: MyDataType.ITEM_ICON_ZOOM_DEPTH,
                     functionName: "Item_ItemGet",
                     strArgument: ItemName);
                 break;
@@ -204,7 +204,7 @@ public class Stage9 : BassStage
                 GC.C_TalkingManager.TalkingStart("st9_04", true);
                 GC.C_ItemManager.BaseZoomStart(
                     ResPas: "GameMain/ItemZoom/ItemZoom_st09_Bond",
-                    depth: 100,
+                    depth: MyDataType.ITEM_ICON_ZOOM_DEPTH,
                     functionName: "Item_ItemGet",
                     strArgument: ItemName);
                 break;
@@ -213,7 +213,7 @@ public class Stage9 : BassStage
                 GC.C_TalkingManager.TalkingStart("st9_01", true);
                 GC.C_ItemManager.BaseZoomStart(
                     ResPas: "GameMain/ItemZoom/ItemZoom_st09_Driver",
-                    depth: 100,
+                    depth: MyDataType.ITEM_ICON_ZOOM_DEPTH,
                     functionName: "Item_ItemGet",
                     strArgument: ItemName);
                 break;
@@ -222,7 +222,7 @@ public class Stage9 : BassStage
                 GC.C_TalkingManager.TalkingStart("st9_05", true);
                 GC.C_ItemManager.BaseZoomStart(
                     ResPas: "GameMain/ItemZoom/ItemZoom_st00_Key",
-                    depth: 100,
+                    depth: MyDataType.ITEM_ICON_ZOOM_DEPTH,
                     functionName: "Item_ItemGet",
                     strArgument: ItemName);
                 break;
@@ -356,7 +356,7 @@ public class Stage9 : BassStage
                     GC.C_ItemManager._ItemDellete("st09_Bond");
                     GC.C_TalkingManager.TalkingStart("st9_05", true);
                     GC.C_ItemManager.BaseZoomStart(
-                        "GameMain/ItemZoom/ItemZoom_st00_Key", 100, string.Empty, string.Empty);
+                        "GameMain/ItemZoom/ItemZoom_st00_Key", MyDataType.ITEM_ICON_ZOOM_DEPTH, string.Empty, string.Empty);
                     GC.C_AudioManager._SE_Play("bond");
 
                 }else if (!GC.C_ItemManager._ItemGetFlgReturn("st00_Key"))
